@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class rope : MonoBehaviour {
+	/// <summary>
+	/// Update is empty, so this component does nothing each frame.
+	/// </summary>
+	public void Update () {}
+
+
+}
