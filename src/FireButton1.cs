@@ -12,7 +12,7 @@ public class FireButton1 : MonoBehaviour
 	public Texture2D WeaponChangeTexture;
 	public Texture2D FireNot;
 
-	bool istexFire;
+	bool istexFire = true;
 	float SW = Screen.width;
 	float SH = Screen.height;
 	Rect rectFire;
@@ -431,7 +431,7 @@ public class FireButton1 : MonoBehaviour
 
 						if (arrowGrabbed) {
 
-							projectile arrow = (projectile)arrows [currentArrow].GetComponent ("projectile");
+							projectile_L2 arrow = (projectile_L2)arrows [currentArrow].GetComponent ("projectile_L2");
 							arrow.Shoot ();
 							currentArrow++;
 							// When the last arrow has been shot, every arrow is put back in the

@@ -130,7 +130,7 @@ public class FireButton1_L3 : MonoBehaviour
             arrowsQuiverPosition[i] = arrows[i].localPosition;
             arrowsQuiverRotation[i] = arrows[i].localRotation.eulerAngles;
         }
-        stickToScript = bow.parent.Find("bowStringHand").GetComponent("stickTo") as stickTo_L3;
+        stickToScript = bow.parent.Find("bowStringHand").GetComponent("stickTo_L3") as stickTo_L3;
     }
     
     /// <summary>
@@ -603,7 +603,7 @@ public class FireButton1_L3 : MonoBehaviour
                     {
                         if (arrowGrabbed == true)
                         {
-                            projectile_L3 _projectile = arrows[currentArrow].GetComponent("projectile_L3") as projectile_L3;
+                            projectile_L2 _projectile = arrows[currentArrow].GetComponent("projectile_L2") as projectile_L2;
                             _projectile.Shoot();
                             currentArrow++;
 

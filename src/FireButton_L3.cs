@@ -75,6 +75,8 @@ public class FireButton_L3 : MonoBehaviour
     public stickTo_L3 stickToScript;
 
     static public bool fireClicked = false;
+    // Flags the debug panel of PlayerRelativeControl_L3 prints.
+    static public bool aimingMode, frontrun, backrun, leftrun, rightrun, attack, attack_badboy, jump_front, jump_left, jump_right, jump_back, dontfire, shoot, JumpFinished;
     public ZoomCamera_L3 zoomScript;
     // Use this for initialization
     void Start()
@@ -121,7 +123,7 @@ public class FireButton_L3 : MonoBehaviour
             arrowsQuiverRotation[i] = arrows[i].localRotation.eulerAngles;
         }
 
-        stickToScript = (stickTo_L3)bow.parent.Find("bowStringHand").GetComponent("stickTo");
+        stickToScript = (stickTo_L3)bow.parent.Find("bowStringHand").GetComponent("stickTo_L3");
     }
 
     // Update is called once per frame
@@ -434,7 +436,7 @@ public class FireButton_L3 : MonoBehaviour
                     {
                         if (arrowGrabbed == true)
                         {
-                            projectile_L3 controller = (projectile_L3)arrows[currentArrow].GetComponent("projectile_L3");
+                            projectile_L2 controller = (projectile_L2)arrows[currentArrow].GetComponent("projectile_L2");
                             controller.Shoot();
 
                             currentArrow++;

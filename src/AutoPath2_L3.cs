@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AutoPath2_L3 : MonoBehaviour
+{
+}

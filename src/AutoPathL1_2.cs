@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AutoPathL1_2 : MonoBehaviour
+{
+}

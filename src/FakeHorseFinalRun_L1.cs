@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FakeHorseFinalRun_L1 : MonoBehaviour
+{
+}

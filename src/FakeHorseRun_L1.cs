@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FakeHorseRun_L1 : MonoBehaviour
+{
+}

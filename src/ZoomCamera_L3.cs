@@ -1,0 +1,2 @@
+/// <summary>The level's camera zoom; it works as ZoomCamera.</summary>
+public class ZoomCamera_L3 : ZoomCamera { }

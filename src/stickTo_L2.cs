@@ -1,0 +1,2 @@
+/// <summary>The level's bow-string follower; it works as stickTo.</summary>
+public class stickTo_L2 : stickTo { }

@@ -1,0 +1,37 @@
+using UnityEngine;
+using Xunit;
+
+// Game statics are shared, as in Unity, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts a scene as the start program does and feeds it the start program's commands.</summary>
+public static class Run
+{
+	/// <summary>Loads the scene with fresh input and in-memory prefs (key=value lines given).</summary>
+	public static void Scene(int scene, params string[] prefs)
+	{
+		Host.Output = _ => { };
+		Host.Events.Clear();
+		Time.timeScale = 1;
+		Input.Lift();
+		Application.platform = RuntimePlatform.Android;
+		string file = null;
+		if (prefs.Length > 0)
+		{
+			file = Path.GetTempFileName();
+			File.WriteAllLines(file, prefs);
+		}
+		Commands.Start(scene, file);
+	}
+
+	public static void Do(params string[] commands)
+	{
+		foreach (string c in commands) Commands.Execute(c);
+	}
+
+	public static bool Saw(string evt) => Host.Events.Contains(evt);
+
+	public static bool Drawn(string kind, string what) => GUI.Drawn.Any(d => d.kind == kind && d.what == what);
+
+	public static GameObject Object(string name) => Commands.Object(name);
+}
