@@ -31,6 +31,14 @@ public static class Run
 
 	public static bool Saw(string evt) => Host.Events.Contains(evt);
 
+	/// <summary>Taps the centre of the last frame's first button whose label or style ends so, for one frame.</summary>
+	public static void Press(string button)
+	{
+		Rect r = GUI.Drawn.First(d => d.kind == "button" && d.what.EndsWith(button)).rect;
+		Input.Tapped(r.x + r.width / 2, r.y + r.height / 2);
+		Host.Frame();
+	}
+
 	public static bool Drawn(string kind, string what) => GUI.Drawn.Any(d => d.kind == kind && d.what == what);
 
 	public static GameObject Object(string name) => Commands.Object(name);
