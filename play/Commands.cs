@@ -71,6 +71,8 @@ public static class Commands
 			if (c is Renderer r) s.Append($" enabled={r.enabled}");
 			if (c is Animation an) s.Append($" playing={string.Join(",", an.Playing)}");
 			if (c is Camera cam) s.Append($" fieldOfView={cam.fieldOfView}");
+			if (c is Animator am) s.Append($" bools={string.Join(",", am.Bools)}");
+			if (c is Renderer re) s.Append($" alpha={re.material.color.a}");
 		}
 		return s.ToString();
 	}

@@ -63,6 +63,12 @@ public static partial class Scenes
 		GameObject menu = Obj("MainMenu");
 		Add<AudioSource>(menu);
 		Add<MainMenu>(menu);
+		Add<AdmobInterstitial>(Obj("AdmobInterstitial"));
+		Add<ChartBoost>(Obj("ChartBoost"));
+		Add<HeyZap>(Obj("HeyZap"));
+		GameObject leadbolt = Obj("CallLeadbolt");
+		Add<CallLeadbolt>(leadbolt);
+		Add<LeadboltAd>(leadbolt);
 	}
 
 	static void LevelSelectionScene()
@@ -74,8 +80,50 @@ public static partial class Scenes
 		Add<Camera>(ls.mainCamera);
 		ls.camerapos1 = Obj("camerapos1", at: new Vector3(0, 2, -10)).transform;
 		ls.camerapos2 = Obj("camerapos2", at: new Vector3(100, 2, -10)).transform;
-		ls.camerapos3 = Obj("camerapos3", at: new Vector3(200, 2, -10)).transform;
+		ls.camerapos3 = Obj("camerapos3", at: new Vector3(200, -64.6f, -10)).transform;
 		ls.camerapos4 = Obj("camerapos4", at: new Vector3(300, 2, -10)).transform;
+
+		// Stage 1: a figure playing random clips.
+		GameObject archer = Obj("menuArcher");
+		Add<Animation>(archer);
+		Add<PlayAnimations>(archer).animList = new[] { Clip("idle"), Clip("walk"), Clip("attack") };
+
+		// Stage 2: an enemy archer walking up to its mark, then drawing and loosing arrows.
+		GameObject enemy = Obj("menuArcherEnemy", at: new Vector3(95, 0, 12));
+		Add<Animation>(enemy);
+		Add<Rigidbody>(enemy);
+		MenuArcherEnemyAI ai = Add<MenuArcherEnemyAI>(enemy);
+		ai.model = ai.enemyForDist = enemy.transform;
+		ai.player = ai.playerForDist = Obj("menuArcherMark", at: new Vector3(105, 0, 2)).transform;
+		ai.arrows = new Transform[0];
+		ai.arrowEnemy = Obj("arrowEnemy", enemy, new Vector3(0, 1.5f, 0.5f));
+		ai.arrowEnemyhand = Obj("arrowEnemyhand", enemy, new Vector3(0.3f, 1.4f, 0.3f));
+		Add<Renderer>(ai.arrowEnemyhand);
+		ai.arrowEnemyPrefab = Host.Prefab(Obj("arrowEnemyPrefab"));
+
+		// Stage 3 (level 3's ground height): a sword fighter and a patrol.
+		GameObject fighter = Obj("menuSwordFighter", at: new Vector3(198, -66.6f, 0));
+		Add<Animation>(fighter);
+		Add<AudioSource>(fighter);
+		Add<PlayerAnim_L3>(fighter);
+		GameObject patrol = Obj("menuPatrol", at: new Vector3(202, -66.6f, 0));
+		Add<Animation>(patrol);
+		menuPath_L3 path = Add<menuPath_L3>(patrol);
+		path.player = patrol.transform;
+		path.patrolPoints = new[] { new Vector3(206, -66.6f, 4), new Vector3(202, -66.6f, 8), new Vector3(198, -66.6f, 4) }
+			.Select((p, i) => Obj("menuPatrolPoint" + (i + 1), at: p).transform).ToArray();
+
+		// Stage 4: the horse with saddle and rider.
+		GameObject menuHorse = Obj("menuHorse", at: new Vector3(300, 0, 0));
+		Add<Animation>(menuHorse);
+		GameObject saddle = Obj("horseSaddle", menuHorse, new Vector3(0, 1.2f, 0));
+		Add<Animation>(saddle);
+		GameObject menuRider = Obj("menuRider", menuHorse, new Vector3(0, 1.4f, 0));
+		Add<Animation>(menuRider);
+		j cycle = Add<j>(menuHorse);
+		cycle.horse = menuHorse;
+		cycle.player = menuRider;
+		Add<i>(menuHorse).horsesaddle = saddle;
 	}
 
 	static void DebugMenuScene() => Add<DummyMainMenu>(Obj("DummyMainMenu"));

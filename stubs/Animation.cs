@@ -87,5 +87,7 @@ namespace UnityEngine
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) => bools[name] = value;
 		public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
+		/// <summary>Names of the bools now true, for the host.</summary>
+		public IEnumerable<string> Bools => bools.Where(kv => kv.Value).Select(kv => kv.Key);
 	}
 }
