@@ -16,7 +16,12 @@ public static class Commands
 	/// <summary>Runs one command; false on quit.</summary>
 	public static bool Execute(string line)
 	{
-		List<string> a = Split(line);
+		try { return Run(Split(line)); }
+		catch (Exception e) { Host.Output("error " + e.Message); return true; }
+	}
+
+	static bool Run(List<string> a)
+	{
 		if (a.Count == 0) return true;
 		float F(int i) => float.Parse(a[i], System.Globalization.CultureInfo.InvariantCulture);
 		switch (a[0])
@@ -68,11 +73,10 @@ public static class Commands
 			s.Append($"\n  {c.GetType().Name}");
 			if (c is Behaviour b) s.Append($" enabled={b.enabled}");
 			if (c is Collider col) s.Append($" enabled={col.enabled}");
-			if (c is Renderer r) s.Append($" enabled={r.enabled}");
+			if (c is Renderer r) s.Append($" enabled={r.enabled} alpha={r.material.color.a}");
 			if (c is Animation an) s.Append($" playing={string.Join(",", an.Playing)}");
 			if (c is Camera cam) s.Append($" fieldOfView={cam.fieldOfView}");
 			if (c is Animator am) s.Append($" bools={string.Join(",", am.Bools)}");
-			if (c is Renderer re) s.Append($" alpha={re.material.color.a}");
 		}
 		return s.ToString();
 	}
