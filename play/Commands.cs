@@ -10,7 +10,7 @@ public static class Commands
 	{
 		Host.SceneTable = Scenes.Build;
 		PlayerPrefs.Open(prefsFile);
-		Host.Load(scene);
+		Host.Start(scene);
 	}
 
 	/// <summary>Runs one command; false on quit.</summary>

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public const float fixedStep = 1f / 30;
 		public static float time, deltaTime;
-		public static int frameCount;
 		public static float timeScale = 1;
 	}
 
@@ -55,6 +54,12 @@ namespace UnityEngine
 		public static void Hold(float x, float y) => touch = new Vector2(x, y);
 		public static void Lift() => touch = null;
 		public static void Tapped(float x, float y) => tap = new Vector2(x, y);
+
+		internal static void Reset()
+		{
+			axes.Clear(); down.Clear(); held.Clear(); up.Clear();
+			touch = tap = null;
+		}
 
 		internal static void EndFrame()
 		{

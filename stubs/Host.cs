@@ -11,14 +11,16 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public record Pending(MonoBehaviour target, string method, float due);
-		record Routine(MonoBehaviour owner, IEnumerator body, float due);
+		public record Pending(MonoBehaviour target, string method, double due);
+		record Routine(MonoBehaviour owner, IEnumerator body, double due);
 
 		public static readonly List<GameObject> Objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Pending> Invokes = new List<Pending>();
 		static readonly List<Routine> routines = new List<Routine>();
-		static readonly List<(Object obj, float due)> destroys = new List<(Object, float)>();
+		static readonly List<(Object obj, double due)> destroys = new List<(Object, double)>();
+		// Game time, kept in double so that delays land on the same frame however long the game runs.
+		internal static double Now;
 		static int? levelToLoad;
 		static bool building;
 
@@ -31,6 +33,16 @@ namespace UnityEngine
 		public static void Emit(string e) { Events.Add(e); Output(e); }
 
 		internal static void Register(GameObject go) { if (!go.asset) Objects.Add(go); }
+
+		/// <summary>Starts the game afresh: time at 0 and scale 1, no input, no events; then loads scene n.</summary>
+		public static void Start(int n)
+		{
+			Now = Time.time = 0;
+			Time.timeScale = 1;
+			Input.Reset();
+			Events.Clear();
+			Load(n);
+		}
 
 		/// <summary>Clears the world and builds scene n: all objects go, statics stay.</summary>
 		public static void Load(int n)
@@ -122,10 +134,10 @@ namespace UnityEngine
 			}
 			catch (Exception ex) { Emit($"error {ex.GetType().Name}: {ex.Message} ({owner.GetType().Name} coroutine)"); return; }
 			float wait = body.Current is WaitForSeconds w ? w.seconds : 0;
-			routines.Add(new Routine(owner, body, Time.time + wait));
+			routines.Add(new Routine(owner, body, Now + wait));
 		}
 
-		internal static void ScheduleDestroy(Object obj, float t) => destroys.Add((obj, Time.time + t));
+		internal static void ScheduleDestroy(Object obj, float t) => destroys.Add((obj, Now + t));
 
 		/// <summary>Destroys at once, as at the end of a frame.</summary>
 		public static void DestroyNow(Object obj)
@@ -214,17 +226,17 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = Time.fixedStep * Time.timeScale;
-			Time.time += Time.deltaTime;
-			Time.frameCount++;
+			Now += Time.deltaTime;
+			Time.time = (float)Now;
 			AwakeAll();
 			Each("Start", b => { if (b.started) return false; b.started = true; return true; });
 			Each("Update", b => b.started);
-			foreach (Pending p in Invokes.Where(p => p.due <= Time.time + 1e-5f).ToList())
+			foreach (Pending p in Invokes.Where(p => p.due <= Now + 1e-6).ToList())
 			{
 				Invokes.Remove(p);
 				if (!p.target.destroyed) Call(p.target, p.method);
 			}
-			foreach (Routine r in routines.Where(r => r.due <= Time.time + 1e-5f).ToList())
+			foreach (Routine r in routines.Where(r => r.due <= Now + 1e-6).ToList())
 			{
 				routines.Remove(r);
 				if (!r.owner.destroyed && r.owner.gameObject.activeInHierarchy) RunCoroutine(r.owner, r.body);
@@ -241,7 +253,7 @@ namespace UnityEngine
 					Call(b, "OnGUI");
 				}
 			Input.EndFrame();
-			foreach (var d in destroys.Where(d => d.due <= Time.time + 1e-5f).ToList())
+			foreach (var d in destroys.Where(d => d.due <= Now + 1e-6).ToList())
 			{
 				destroys.Remove(d);
 				DestroyNow(d.obj);

@@ -128,7 +128,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 		public static void print(object message) => Debug.Log(message);
-		public void Invoke(string methodName, float time) => Host.Invokes.Add(new Host.Pending(this, methodName, Time.time + time));
+		public void Invoke(string methodName, float time) => Host.Invokes.Add(new Host.Pending(this, methodName, Host.Now + time));
 		public Coroutine StartCoroutine(IEnumerator routine) { Host.RunCoroutine(this, routine); return null; }
 		internal override void OnCloned() { awoken = started = false; Host.Behaviours.Add(this); }
 	}

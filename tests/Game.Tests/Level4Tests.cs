@@ -95,9 +95,9 @@ public class Level4Tests
 		z = Rig.transform.position.z;
 		Run.Do("frames 30");
 		Assert.Equal(z, Rig.transform.position.z);
-		Run.Do("frames 210");
+		Run.Do("frames 200");
 		Assert.NotNull(Host.Find("horseRagdoll", false));
-		Run.Do("frames 30");
+		Run.Do("frames 20");
 		Assert.Null(Host.Find("horseRagdoll", false));
 		Assert.Null(Host.Find("riderRagdoll", false));
 	}

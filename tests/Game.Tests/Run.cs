@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -7,13 +9,17 @@ using Xunit;
 /// <summary>Starts a scene as the start program does and feeds it the start program's commands.</summary>
 public static class Run
 {
-	/// <summary>Loads the scene with fresh input and in-memory prefs (key=value lines given).</summary>
+	// Every static field of the game's scripts with its first value, so each test starts as a fresh program.
+	static readonly List<(FieldInfo field, object value)> statics = typeof(MainMenu).Assembly.GetTypes()
+		.Where(t => !t.ContainsGenericParameters)
+		.SelectMany(t => { RuntimeHelpers.RunClassConstructor(t.TypeHandle); return t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic); })
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
+
+	/// <summary>Starts the game at the scene, as the start program does, with in-memory prefs (key=value lines given).</summary>
 	public static void Scene(int scene, params string[] prefs)
 	{
+		foreach (var (field, value) in statics) field.SetValue(null, value);
 		Host.Output = _ => { };
-		Host.Events.Clear();
-		Time.timeScale = 1;
-		Input.Lift();
 		Application.platform = RuntimePlatform.Android;
 		string file = null;
 		if (prefs.Length > 0)
