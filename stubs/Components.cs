@@ -16,7 +16,7 @@ namespace UnityEngine
 		bool Audible => enabled && !mute && gameObject.activeInHierarchy;
 		public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1);
 		public void PlayOneShot(AudioClip clip, float volumeScale) { if (Audible) Host.Emit("sound " + clip?.name); }
-		public void Stop() { if (Audible) Host.Emit("sound stop " + clip?.name); }
+		public void Stop() { if (Audible && clip != null) Host.Emit("sound stop " + clip.name); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Host.Emit("sound " + clip?.name);
 	}
 

@@ -269,6 +269,8 @@ namespace UnityEngine
 		public static void Hit(GameObject a, GameObject b)
 		{
 			Collider ca = a.collider, cb = b.collider;
+			// An inactive object or a switched-off collider touches nothing.
+			if (!a.activeInHierarchy || !b.activeInHierarchy || (ca != null && !ca.enabled) || (cb != null && !cb.enabled)) return;
 			bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
 			if (trigger)
 			{
