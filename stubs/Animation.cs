@@ -30,6 +30,9 @@ namespace UnityEngine
 		}
 		public float weight => enabled ? 1 : 0;
 		public float normalizedTime { get => time / length; set => time = value * length; }
+		// Faded out by a CrossFade this frame: it keeps its time, so a Play before the next
+		// animation step resumes it, as during a real fade; at that step it is rewound.
+		internal bool fading;
 		internal AnimationState Copy() => (AnimationState)MemberwiseClone();
 	}
 
@@ -49,17 +52,24 @@ namespace UnityEngine
 		public IEnumerable<string> Playing => states.Values.Where(s => s.enabled).Select(s => s.name);
 
 		public bool Play(string name) => Play(name, PlayMode.StopSameLayer);
-		public bool Play(string name, PlayMode mode)
+		public bool Play(string name, PlayMode mode) => Begin(name, mode, false);
+		bool Begin(string name, PlayMode mode, bool fade)
 		{
 			AnimationState s = this[name];
 			foreach (AnimationState o in states.Values)
-				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) { o.enabled = false; o.time = 0; }
+				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer))
+				{
+					o.fading = fade && (o.enabled || o.fading);
+					o.enabled = false;
+					if (!o.fading) o.time = 0;
+				}
 			s.enabled = true;
+			s.fading = false;
 			return true;
 		}
-		public void CrossFade(string name) => Play(name);
-		public void CrossFade(string name, float fadeLength) => Play(name);
-		public void CrossFade(string name, float fadeLength, PlayMode mode) => Play(name, mode);
+		public void CrossFade(string name) => Begin(name, PlayMode.StopSameLayer, true);
+		public void CrossFade(string name, float fadeLength) => Begin(name, PlayMode.StopSameLayer, true);
+		public void CrossFade(string name, float fadeLength, PlayMode mode) => Begin(name, mode, true);
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
 		public void Stop(string name) { AnimationState s = this[name]; s.enabled = false; s.time = 0; }
 		public bool IsPlaying(string name) => name != null && states.TryGetValue(name, out AnimationState s) && s.enabled;
@@ -67,6 +77,7 @@ namespace UnityEngine
 		internal override void OnCloned() => states = states.ToDictionary(kv => kv.Key, kv => kv.Value.Copy());
 		internal override void Step()
 		{
+			foreach (AnimationState s in states.Values.Where(s => s.fading)) { s.fading = false; s.time = 0; }
 			if (!enabled) return;
 			foreach (AnimationState s in states.Values.Where(s => s.enabled))
 			{

@@ -170,8 +170,9 @@ namespace UnityEngine
 			if (!enabled || stopped || !hasDestination) return;
 			Vector3 to = destination - transform.position;
 			to.y = 0;
-			if (to.magnitude <= stoppingDistance + 1e-3f) return;
-			if (updatePosition) transform.position = Vector3.MoveTowards(transform.position, transform.position + to.normalized * (to.magnitude - stoppingDistance), speed * Time.deltaTime);
+			if (to.magnitude <= Math.Max(stoppingDistance, 1e-3f)) return;
+			// It ends a hair inside its stopping distance, so the distance it stops at counts as arrived.
+			if (updatePosition) transform.position = Vector3.MoveTowards(transform.position, transform.position + to.normalized * (to.magnitude - stoppingDistance * 0.999f), speed * Time.deltaTime);
 			if (updateRotation) transform.rotation = Quaternion.LookRotation(to);
 		}
 	}
