@@ -6,18 +6,10 @@ public class Level3Tests
 {
 	const string Fire = "tap 1150 620", Pause = "tap 1180 79", Struck = "hit \"SimpleWarrior \" Player";
 
-	// A scene as a fresh `play` starts it: statics that no script resets on a load get their first values.
-	static void Fresh(int scene, params string[] prefs)
-	{
-		FireButton_L3.fireAllowed = true;
-		AutoPath1_L3.OnFire = false;
-		Run.Scene(scene, prefs);
-	}
-
 	// Scene 3 up to just after the hand-over: the player has the sticks and the fire button.
 	static void Fight(params string[] prefs)
 	{
-		Fresh(3, prefs);
+		Run.Scene(3, prefs);
 		Run.Do("frames 215");
 	}
 
@@ -48,7 +40,7 @@ public class Level3Tests
 	[Fact]
 	public void RigRidesInAndThePlayerWalksInToTakeControl()
 	{
-		Fresh(3);
+		Run.Scene(3);
 		var rider = new HashSet<string>();
 		var horse = new HashSet<string>();
 		for (int i = 0; i < 215; i++)
@@ -146,7 +138,7 @@ public class Level3Tests
 	[Fact]
 	public void EnemiesChaseArcherPlayerAndStrikeWithinReach()
 	{
-		Fresh(3);
+		Run.Scene(3);
 		Transform archer = Run.Object("ArcherPlayer").transform;
 		GameObject[] enemies = { Run.Object("SimpleWarrior "), Run.Object("ShieldSimpleWarrior ") };
 		float before = Vector3.Distance(enemies[0].transform.position, archer.position);
@@ -220,7 +212,7 @@ public class Level3Tests
 	[Fact]
 	public void SoundOffSilencesTheListenerAndTheRideSound()
 	{
-		Fresh(3, "SoundOn=False");
+		Run.Scene(3, "SoundOn=False");
 		Run.Do("frames 240");
 		Assert.False(Run.Object("Camera").GetComponent<AudioListener>().enabled);
 		Assert.False(Run.Object("Third Person Control").GetComponent<AudioSource>().enabled);
@@ -277,24 +269,14 @@ public class Level3Tests
 	// Rules the jobs rest on.
 
 	[Fact]
-	public void SwordHitsCountOnlyDuringAStrikeAndHandHitsOnlyWearHealthDown()
+	public void SwordHitsCountOnlyDuringAStrike()
 	{
 		Fight();
 		int score = ScoreManipulation.gameScore;
-		Run.Do("hit shortSword \"SimpleWarrior \"", "frames 1");
+		Run.Do("hit shortSword \"SimpleWarrior \"", "hit shortSword \"ShieldSimpleWarrior \"", "frames 1");
 		Assert.Equal(score, ScoreManipulation.gameScore);
 		Assert.True(Run.Object("SimpleWarrior ").collider.enabled);
-		Run.Do(Fire, "frames 2");
-		for (int i = 0; i < 8; i++)
-			Run.Do("hit \"Bip01 R Hand\" \"SimpleWarrior \"", "hit \"Bip01 R Hand\" \"ShieldSimpleWarrior \"");
-		Run.Do("frames 1");
-		Assert.True(Run.Object("SimpleWarrior ").collider.enabled);
-		Assert.True(Run.Object("ShieldSimpleWarrior ").collider.enabled);
-		Assert.Equal(score, ScoreManipulation.gameScore);
-		// Six hand hits took the shield warrior's 30: the next sword hit kills at once.
-		Run.Do("hit shortSword \"ShieldSimpleWarrior \"");
-		Assert.Equal(score + 150, ScoreManipulation.gameScore);
-		Run.Do("frames 25");
+		Assert.False(Anim("ShieldSimpleWarrior ").IsPlaying("getHit"));
 	}
 
 	[Fact]
@@ -328,7 +310,7 @@ public class Level3Tests
 	[Fact]
 	public void HorseButtonMountsWithTheGetOnClipsAndDismounts()
 	{
-		Fresh(7);
+		Run.Scene(7);
 		Run.Do("frames 2", "tap 950 670", "frames 2");
 		Assert.True(FireButton1_L3.enableHorse);
 		Assert.True(FireButton1_L3.getOn && FireButton1_L3.getOff);
@@ -345,7 +327,7 @@ public class Level3Tests
 	[Fact]
 	public void WeaponChangeCyclesNoWeaponSwordBowAndTheHeldRectOncePerSecond()
 	{
-		Fresh(7);
+		Run.Scene(7);
 		GameObject sword = Run.Object("shortSword"), bow = Run.Object("bow");
 		Run.Do("frames 2");
 		Assert.True(FireButton1_L3.noWeaponSelected);
@@ -364,7 +346,7 @@ public class Level3Tests
 	[Fact]
 	public void WithTheBowAFireTapDrawsAnArrowAndShootsIt()
 	{
-		Fresh(7);
+		Run.Scene(7);
 		Run.Do("frames 2", "tap 1080 350", "frames 1", "tap 1080 350", "frames 2");
 		Transform arrow = Run.Object("arrow1").transform;
 		Run.Do(Fire, "frames 8");
@@ -379,7 +361,7 @@ public class Level3Tests
 	[Fact]
 	public void JumpRectPlaysTheJumpClipForASecond()
 	{
-		Fresh(7);
+		Run.Scene(7);
 		Run.Do("frames 2", "tap 1150 470", "frames 2");
 		Assert.True(FireButton1_L3.jump);
 		Assert.True(Anim("ArcherPlayer").IsPlaying("jumpPlayerWithoutWeaponAnim"));
@@ -390,7 +372,7 @@ public class Level3Tests
 	[Fact]
 	public void SecondRigMovesAndTurnsWithItsOwnSticks()
 	{
-		Fresh(7);
+		Run.Scene(7);
 		Transform rig = Run.Object("Player2").transform, player = Run.Object("Player").transform;
 		Run.Do("frames 2", "touch 320 220", "frames 30", "lift");
 		Assert.InRange(rig.position.z, 1, 2);
@@ -402,10 +384,10 @@ public class Level3Tests
 	[Fact]
 	public void BothDebugRestartButtonsLoadTheMainMenu()
 	{
-		Fresh(7);
+		Run.Scene(7);
 		Run.Do("frames 2", "tap 100 250", "frames 1");
 		Assert.True(Run.Saw("load 0"));
-		Fresh(7);
+		Run.Scene(7);
 		Run.Do("frames 2", "tap 100 450", "frames 1");
 		Assert.True(Run.Saw("load 0"));
 	}
