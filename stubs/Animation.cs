@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public class AnimationClip : Object
@@ -85,7 +85,7 @@ namespace UnityEngine
 				if (s.time < s.length) continue;
 				switch (s.wrapMode)
 				{
-					case WrapMode.Loop: case WrapMode.PingPong: s.time %= s.length; break;
+					case WrapMode.Loop: s.time %= s.length; break;
 					case WrapMode.ClampForever: s.time = s.length; break;
 					default: s.enabled = false; s.time = 0; break;
 				}

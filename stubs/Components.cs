@@ -117,12 +117,6 @@ namespace UnityEngine
 		internal override Vector3 Size => size;
 	}
 
-	public class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-		internal override Vector3 Size => Vector3.one * radius * 2;
-	}
-
 	public class CapsuleCollider : Collider
 	{
 		public float radius = 0.5f, height = 2;
@@ -145,7 +139,7 @@ namespace UnityEngine
 	}
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{

@@ -30,11 +30,10 @@ namespace UnityEngine
 		public static void OpenURL(string url) => Host.Emit("url " + url);
 	}
 
-	public enum KeyCode { None = 0, Space = 32, Escape = 27, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, LeftControl = 306 }
+	public enum KeyCode { Escape = 27, LeftControl = 306 }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 	}
 
@@ -46,7 +45,7 @@ namespace UnityEngine
 		/// <summary>Where this frame's tap lies, in GUI points (top-left origin), or null.</summary>
 		public static Vector2? Tap => tap;
 
-		static string Name(string key) => key.ToLowerInvariant() switch { "uparrow" => "up", "downarrow" => "down", "leftarrow" => "left", "rightarrow" => "right", string k => k };
+		static string Name(string key) => key.ToLowerInvariant();
 		/// <summary>The host presses key K for the next frame.</summary>
 		public static void Press(string key) { key = Name(key); down.Add(key); held.Add(key); }
 		public static void SetAxis(string name, float value) => axes[name] = value;
@@ -81,7 +80,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			Vector2 p = Fingers.ElementAt(index);
-			return new Touch { fingerId = index, position = new Vector2(p.x, Screen.height - p.y) };
+			return new Touch { position = new Vector2(p.x, Screen.height - p.y) };
 		}
 	}
 
@@ -126,7 +125,7 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+	public enum AndroidActivityIndicatorStyle { Large = 0 }
 
 	public static class Handheld
 	{
@@ -139,17 +138,17 @@ namespace UnityEngine
 	public class AndroidJavaObject
 	{
 		readonly string className;
-		public readonly List<string> Calls = new List<string>();
+		readonly List<string> calls = new List<string>();
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 		public void Call(string methodName, params object[] args)
 		{
-			Calls.Add(methodName);
+			calls.Add(methodName);
 			Host.Emit($"ad android {methodName} {string.Join(" ", args)}".TrimEnd());
 		}
 		public T Call<T>(string methodName, params object[] args)
 		{
-			Calls.Add(methodName);
-			object r = methodName == "isInterstitialLoaded" ? Calls.Contains("playintads") : default(T);
+			calls.Add(methodName);
+			object r = methodName == "isInterstitialLoaded" ? calls.Contains("playintads") : default(T);
 			return (T)r;
 		}
 	}

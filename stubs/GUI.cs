@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill = 0, ScaleAndCrop = 1, ScaleToFit = 2 }
+	public enum ScaleMode { StretchToFill = 0 }
 
 	public class GUIStyle
 	{
@@ -16,7 +16,6 @@ namespace UnityEngine
 	public class GUISkin : Object
 	{
 		public GUIStyle[] customStyles = new GUIStyle[0];
-		public GUIStyle button = new GUIStyle { name = "button" }, label = new GUIStyle { name = "label" }, box = new GUIStyle { name = "box" };
 	}
 
 	public static class GUI
@@ -57,7 +56,7 @@ namespace UnityEngine
 		public static void BeginGroup(Rect position) => groups.Push(new Vector2(position.x, position.y));
 		public static void EndGroup() { if (groups.Count > 0) groups.Pop(); }
 
-		public static bool Button(Rect position, string text) => Button(position, text, skin?.button);
+		public static bool Button(Rect position, string text) => Button(position, text, null);
 		public static bool Button(Rect position, string text, GUIStyle style) => Press($"\"{text}\" {Name(style)}".TrimEnd(), position);
 		public static bool Button(Rect position, Texture image, GUIStyle style) => Press($"{Name(image)} {Name(style)}".TrimEnd(), position);
 		// The first button drawn under the tap takes it.

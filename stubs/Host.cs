@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public record Pending(MonoBehaviour target, string method, double due);
+		internal record Pending(MonoBehaviour target, string method, double due);
 		record Routine(MonoBehaviour owner, IEnumerator body, double due);
 
 		public static readonly List<GameObject> Objects = new List<GameObject>();
@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static readonly List<string> Events = new List<string>();
 		public static Action<string> Output = Console.WriteLine;
 
-		public static void Emit(string e) { Events.Add(e); Output(e); }
+		internal static void Emit(string e) { Events.Add(e); Output(e); }
 
 		internal static void Register(GameObject go) { if (!go.asset) Objects.Add(go); }
 
@@ -40,12 +40,13 @@ namespace UnityEngine
 			Now = Time.time = 0;
 			Time.timeScale = 1;
 			Input.Reset();
+			Random.Reset();
 			Events.Clear();
 			Load(n);
 		}
 
 		/// <summary>Clears the world and builds scene n: all objects go, statics stay.</summary>
-		public static void Load(int n)
+		internal static void Load(int n)
 		{
 			foreach (GameObject go in Objects)
 			{
@@ -103,7 +104,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message on a behaviour, as the engine or SendMessage would; errors are printed.</summary>
-		public static bool Call(MonoBehaviour b, string name, object arg = null)
+		internal static bool Call(MonoBehaviour b, string name, object arg = null)
 		{
 			MethodInfo m = Method(b.GetType(), name);
 			if (m == null) return false;

@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 forward => new Vector3(0, 0, 1);
@@ -169,9 +168,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		// A fixed seed keeps every run of the game repeatable.
-		static System.Random rng = new System.Random(1);
-		public static void InitState(int seed) { rng = new System.Random(seed); }
+		// A fixed seed, set at each start, keeps every run of the game repeatable.
+		static System.Random rng;
+		internal static void Reset() => rng = new System.Random(1);
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 	}

@@ -66,8 +66,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new[] { rc.m_Type0, rc.m_Type1 })
-					if (need != null && GetComponent(need) == null) AddComponent(need);
+				if (GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			components.Add(c);
@@ -129,13 +128,11 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public static void print(object message) => Debug.Log(message);
 		public void Invoke(string methodName, float time) => Host.Invokes.Add(new Host.Pending(this, methodName, Host.Now + time));
-		public Coroutine StartCoroutine(IEnumerator routine) { Host.RunCoroutine(this, routine); return null; }
+		public void StartCoroutine(IEnumerator routine) => Host.RunCoroutine(this, routine);
 		internal override void OnCloned() { awoken = started = false; Host.Behaviours.Add(this); }
 	}
 
-	public class Coroutine { }
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -145,8 +142,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
 	}
 }

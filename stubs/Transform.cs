@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's Transform: a parent/child tree with local and world pose.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,7 +6,7 @@ namespace UnityEngine
 {
 	public enum Space { World, Self }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform _parent;
 		internal List<Transform> children = new List<Transform>();
@@ -70,7 +69,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string path) => Find(path);
-		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		internal IEnumerable<Transform> SelfAndDescendants()
 		{
 			yield return this;
