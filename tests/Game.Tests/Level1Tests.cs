@@ -16,15 +16,6 @@ public class Level1Tests
 	static float HealthBar() => GUI.Drawn.Last(d => d.what == "clockFG").rect.width;
 
 	// Runs frames until the condition holds, at most max; false if it never did.
-	static bool Until(Func<bool> done, int max)
-	{
-		for (int i = 0; i < max; i++)
-		{
-			if (done()) return true;
-			Run.Do("frames 1");
-		}
-		return done();
-	}
 
 	[Fact]
 	public void MoveStickWalksRunsAndIdlesAndRotateStickTurns()
@@ -65,7 +56,7 @@ public class Level1Tests
 		Run.Do("frames 60");
 		Assert.True(Vector3.Distance(At("wolf0a"), At("ArcherPlayer")) < Vector3.Distance(roaring, At("ArcherPlayer")) - 3);
 
-		Assert.True(Until(() => Playing("wolf0a", "standBite"), 600));
+		Assert.True(Run.Until(() => Playing("wolf0a", "standBite"), 600));
 		Assert.True(Vector3.Distance(At("wolf0a"), At("ArcherPlayer")) <= 2.8f);
 		float health = GameController1.MAX_HEALTH, bar = HealthBar();
 		Run.Do("frames 1");
@@ -134,7 +125,7 @@ public class Level1Tests
 	{
 		Run.Scene(1);
 		Run.Do("frames 5");
-		Assert.True(Until(() => GameController1.MAX_HEALTH <= 0, 900));
+		Assert.True(Run.Until(() => GameController1.MAX_HEALTH <= 0, 900));
 		Run.Do("frames 1");
 		Assert.True(Playing("ArcherPlayer", "die1"));
 		Assert.True(Run.Drawn("texture", "gameOver"));
@@ -175,7 +166,7 @@ public class Level1Tests
 		Run.Do("frames 10");
 		Assert.True(Vector3.Distance(At("fakeHorse"), At(Rig)) < gap - 2);
 
-		Assert.True(Until(() => Run.Object(Rig).GetComponent<getonFakeHorse_L1>().enabled, 120));
+		Assert.True(Run.Until(() => Run.Object(Rig).GetComponent<getonFakeHorse_L1>().enabled, 120));
 		Run.Do("frames 1");
 		Assert.True(Playing("ArcherPlayer", "archerHorseGetOn"));
 		Run.Do("frames 36");
@@ -183,13 +174,13 @@ public class Level1Tests
 		Assert.False(Active("fakeHorse"));
 		Assert.True(Active("horseBody"));
 		Assert.True(FireButton1.enableHorse);
-		Assert.True(Until(() => Run.Object(Rig).GetComponent<FakeHorseFinalRun_L1>().enabled, 90));
+		Assert.True(Run.Until(() => Run.Object(Rig).GetComponent<FakeHorseFinalRun_L1>().enabled, 90));
 		float z = At(Rig).z;
 		Run.Do("frames 10");
 		Assert.True(At(Rig).z > z + 2);
 		Assert.False(GameController1.missionComplete);
 
-		Assert.True(Until(() => GameController1.missionComplete, 120));
+		Assert.True(Run.Until(() => GameController1.missionComplete, 120));
 		Run.Do("frames 3");
 		Assert.True(Run.Drawn("texture", "missionCom"));
 		Assert.Equal("True", PlayerPrefs.GetString("level1Complete"));

@@ -9,17 +9,12 @@ public class Level2Tests
 	static GameObject EnemyArrow => Host.Find("enemyArrow(Clone)", true);
 
 	// Runs frames one at a time until the condition holds; fails past the limit.
-	static void Until(Func<bool> done, int limit = 900)
-	{
-		for (int i = 0; i < limit && !done(); i++) Run.Do("frames 1");
-		Assert.True(done());
-	}
 
 	// Scene 2 from its start to the end of the intro ride, the controller started.
 	static void RideOut()
 	{
 		Run.Scene(2);
-		Until(() => Game.enabled);
+		Assert.True(Run.Until(() => Game.enabled));
 		Run.Do("frames 1");
 	}
 
@@ -46,16 +41,16 @@ public class Level2Tests
 		Assert.True(Plays("horseSaddle", "horseWalk") && Plays("ArcherPlayer", "walkHorseBow"));
 		Assert.True(Run.Object("Third Person Control").transform.position.z > 0);
 
-		Until(() => Run.Object("HorseCamera").activeSelf);
+		Assert.True(Run.Until(() => Run.Object("HorseCamera").activeSelf));
 		Assert.False(Run.Object("Main Camera").activeSelf);
 		Assert.True(Plays("horseSaddle", "horseRun") && Plays("ArcherPlayer", "runHorseBow"));
 
-		Until(() => Plays("ArcherPlayer", "idleHorse"));
+		Assert.True(Run.Until(() => Plays("ArcherPlayer", "idleHorse")));
 		Assert.True(Run.Object("Main Camera").activeSelf && !Run.Object("HorseCamera").activeSelf);
 		Assert.True(Plays("horseSaddle", "horseWalk"));
 		Assert.False(Run.Object("FireButton").activeSelf);
 
-		Until(() => Game.enabled);
+		Assert.True(Run.Until(() => Game.enabled));
 		Assert.True(Run.Object("FireButton").activeSelf);
 		Assert.True(Run.Object("Player").GetComponent<PlayerRelativeControl_L2>().enabled);
 		Assert.False(Run.Object("Third Person Control").GetComponent<PatrolBehavior_L2>().enabled);
@@ -85,7 +80,7 @@ public class Level2Tests
 	{
 		RideOut();
 		GameObject enemy = Run.Object("Enemy0");
-		Until(() => Distance(enemy) <= 5);
+		Assert.True(Run.Until(() => Distance(enemy) <= 5));
 		int score = ScoreManipulation.gameScore;
 		Transform arrow = Run.Object("arrow1").transform;
 
@@ -99,7 +94,7 @@ public class Level2Tests
 		Assert.NotEqual(at, arrow.position);
 		Assert.Equal(score, ScoreManipulation.gameScore);
 
-		Until(() => ScoreManipulation.gameScore != score, 50);
+		Assert.True(Run.Until(() => ScoreManipulation.gameScore != score, 50));
 		Assert.Equal(score + 100, ScoreManipulation.gameScore);
 		Assert.True(enemy.animation.IsPlaying("ARCH_Dying"));
 		Run.Do("frames 1");
@@ -114,7 +109,7 @@ public class Level2Tests
 	public void SniperButtonZoomsTheCameraAndBack()
 	{
 		RideOut();
-		Until(() => Time.time > Game.timeReload);
+		Assert.True(Run.Until(() => Time.time > Game.timeReload));
 		Run.Do("tap 1150 400", "frames 2");
 		Assert.Equal(10, Run.Object("Main Camera").camera.fieldOfView);
 		Assert.True(Run.Drawn("texture", "snipper"));
@@ -134,15 +129,15 @@ public class Level2Tests
 
 		GameObject enemy = Run.Object("Enemy0");
 		Animation model = enemy.GetComponent<ArcherEnemyAI_L2>().model.animation;
-		Until(() => Distance(enemy) <= 30 && model.IsPlaying("moveAnim"));
+		Assert.True(Run.Until(() => Distance(enemy) <= 30 && model.IsPlaying("moveAnim")));
 		float far = Distance(enemy);
 		Run.Do("frames 5");
 		Assert.True(Distance(enemy) < far);
-		Until(() => EnemyArrow != null);
+		Assert.True(Run.Until(() => EnemyArrow != null));
 		Assert.True(Distance(enemy) <= 5 && model.IsPlaying("attackAnim1"));
 		int arrows() => Host.Objects.Count(g => g.name == "enemyArrow(Clone)");
 		int released = arrows();
-		Until(() => arrows() > released, 90);
+		Assert.True(Run.Until(() => arrows() > released, 90));
 
 		float health = GameController_L2.MAX_HEALTH;
 		Run.Do("hit \"enemyArrow(Clone)\" ArcherPlayer", "frames 1");
@@ -162,7 +157,7 @@ public class Level2Tests
 		ScoreManipulation.gameScore += 100;
 		for (int hit = 1; hit <= 6; hit++)
 		{
-			Until(() => EnemyArrow != null);
+			Assert.True(Run.Until(() => EnemyArrow != null));
 			Assert.True(Run.Object("ArcherPlayer").activeSelf);
 			Run.Do("hit \"enemyArrow(Clone)\" ArcherPlayer", "frames 1");
 			// A hit arrow is gone 2 s later, so the next hit takes a fresh one.
@@ -219,23 +214,23 @@ public class Level2Tests
 		Assert.Equal("cameraPivotParent", Run.Object("ArcherPlayer").transform.parent.name);
 
 		GameObject rig = Run.Object("Third Person Control");
-		Until(() => Run.Object("fakeHorse").activeSelf);
+		Assert.True(Run.Until(() => Run.Object("fakeHorse").activeSelf));
 		Assert.False(Run.Object("horseSaddle/horseSaddle").activeSelf);
 		Assert.InRange(rig.transform.position.x, 36.3f, 36.5f);
-		Until(() => Plays("ArcherPlayer", "crouchBow"));
-		Until(() => Run.Object("nextWaypoints").activeSelf);
+		Assert.True(Run.Until(() => Plays("ArcherPlayer", "crouchBow")));
+		Assert.True(Run.Until(() => Run.Object("nextWaypoints").activeSelf));
 		Assert.False(rig.GetComponent<PatrolBehaviorNext_L2>().enabled);
 		// PatrolBehaviorNext2_L2 gives the controls back at the end of its walk.
-		Until(() => Run.Object("Player").GetComponent<PlayerRelativeControl_L2>().enabled);
+		Assert.True(Run.Until(() => Run.Object("Player").GetComponent<PlayerRelativeControl_L2>().enabled));
 		Assert.True(Run.Object("FireButton").activeSelf && Game.enabled);
 		Assert.False(rig.GetComponent<petrolbehviorgeton_L2>().enabled);
 
-		Until(() => rig.GetComponent<petrolbehviorgeton_L2>().enabled);
+		Assert.True(Run.Until(() => rig.GetComponent<petrolbehviorgeton_L2>().enabled));
 		Assert.InRange(Vector3.Distance(Run.Object("fakeHorse").transform.position, rig.transform.position), 0, 3);
 		Run.Do("frames 1");
 		Assert.True(Plays("ArcherPlayer", "archerHorseGetOn"));
 		Assert.False(GameController_L2.missionComplete);
-		Until(() => Run.Drawn("texture", "missionCom"), 40);
+		Assert.True(Run.Until(() => Run.Drawn("texture", "missionCom"), 40));
 		Assert.Equal("True", PlayerPrefs.GetString("level2Complete"));
 		Run.Do("frames 5");
 		Assert.Equal(1, Host.Events.Count(e => e == "ad display loadAd"));
@@ -302,7 +297,7 @@ public class Level2Tests
 		Assert.Equal(0, waves.EnemyCollectionActive);
 		Assert.NotNull(Host.Find("EnemyGroup0", false));
 		// Shown at 9.5 s with no collider left, it is counted and the next group shows.
-		Until(() => waves.EnemyCollectionActive == 1, 300);
+		Assert.True(Run.Until(() => waves.EnemyCollectionActive == 1, 300));
 		Assert.Null(Host.Find("EnemyGroup0", false));
 		Assert.True(Run.Object("EnemyGroup1").activeSelf);
 		Assert.False(Run.Object("EnemyGroup2").activeSelf);

@@ -18,13 +18,8 @@ public class Level3Tests
 	static bool Striking() => Anim("ArcherPlayer").IsPlaying("swordStrike1") || Anim("ArcherPlayer").IsPlaying("swordStrike2");
 
 	// Runs frames until the condition holds (at most max); true if it did.
-	static bool Until(Func<bool> condition, int max)
-	{
-		for (int i = 0; i < max && !condition(); i++) Run.Do("frames 1");
-		return condition();
-	}
 
-	static void UntilStrike6() => Assert.True(Until(() => Anim("SimpleWarrior ").IsPlaying("Strike6"), 150));
+	static void UntilStrike6() => Assert.True(Run.Until(() => Anim("SimpleWarrior ").IsPlaying("Strike6"), 150));
 
 	// Strikes of the wired enemy take the player from 60 to 0 and one more ends the game.
 	static void StruckToGameOver()
@@ -149,7 +144,7 @@ public class Level3Tests
 		{
 			Assert.Equal(archer.position.z, enemy.GetComponent<NavMeshAgent>().destination.z, 2);
 			Assert.InRange(Vector3.Distance(enemy.transform.position, archer.position), 0.8f, 1.65f);
-			Assert.True(Until(() => enemy.animation.IsPlaying("Strike6") || enemy.animation.IsPlaying("attackAnim1"), 60));
+			Assert.True(Run.Until(() => enemy.animation.IsPlaying("Strike6") || enemy.animation.IsPlaying("attackAnim1"), 60));
 		}
 	}
 
@@ -233,9 +228,9 @@ public class Level3Tests
 		GameObject rig = Run.Object("Third Person Control"), newHorse = Run.Object("newHorse");
 		Run.Do("frames 1");
 		Assert.True(rig.GetComponent<AutoPath1_L3>().enabled);
-		Assert.True(Until(() => newHorse.activeSelf, 120));
+		Assert.True(Run.Until(() => newHorse.activeSelf, 120));
 		var rider = new HashSet<string>();
-		Assert.True(Until(() => { rider.UnionWith(Anim("ArcherPlayer").Playing); return rig.GetComponent<AutoPath2_L3>().enabled; }, 120));
+		Assert.True(Run.Until(() => { rider.UnionWith(Anim("ArcherPlayer").Playing); return rig.GetComponent<AutoPath2_L3>().enabled; }, 120));
 		Assert.Contains("archerHorseGetOn", rider);
 		Assert.False(newHorse.activeSelf);
 		Assert.False(Run.Object("Enemies").activeSelf);
@@ -243,7 +238,7 @@ public class Level3Tests
 		Run.Do("frames 1");
 		Assert.False(AutoPath1_L3.OnFire);
 		float z = rig.transform.position.z;
-		Assert.True(Until(() => Run.Drawn("texture", "texLevelClear"), 150));
+		Assert.True(Run.Until(() => Run.Drawn("texture", "texLevelClear"), 150));
 		Assert.InRange(rig.transform.position.z, 59.5f, 60.5f);
 		Assert.True(z < 45);
 		Assert.Equal("True", PlayerPrefs.GetString("level3Complete"));
@@ -283,7 +278,7 @@ public class Level3Tests
 	public void OnlyArcherTaggedContactDuringTheWiredEnemysStrike6Hurts()
 	{
 		Fight();
-		Assert.True(Until(() => !Anim("SimpleWarrior ").IsPlaying("Strike6"), 150));
+		Assert.True(Run.Until(() => !Anim("SimpleWarrior ").IsPlaying("Strike6"), 150));
 		Run.Do(Struck);
 		Assert.Equal(60, PlayerCollision_L3.playerHealth);
 		UntilStrike6();

@@ -35,6 +35,13 @@ public static class Run
 		foreach (string c in commands) Commands.Execute(c);
 	}
 
+	/// <summary>Runs frames, one at a time, until done holds or max frames have run; whether it holds.</summary>
+	public static bool Until(Func<bool> done, int max = 900)
+	{
+		for (int i = 0; i < max && !done(); i++) Host.Frame();
+		return done();
+	}
+
 	public static bool Saw(string evt) => Host.Events.Contains(evt);
 
 	/// <summary>Taps the centre of the last frame's first button whose label or style ends so, for one frame.</summary>
