@@ -19,7 +19,8 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		public string name;
-		public float time, speed = 1, length = 1;
+		public float speed = 1;
+		internal float time, length = 1;
 		public int layer;
 		public bool enabled;
 		WrapMode? _wrap;

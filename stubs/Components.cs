@@ -86,13 +86,11 @@ namespace UnityEngine
 		public bool enabled = true, isTrigger;
 		public Vector3 center;
 		internal virtual Vector3 Size => Vector3.one;
-		/// <summary>The world box: centre and size, rotation ignored.</summary>
-		public Vector3 WorldCenter => transform.position + transform.rotation * center;
-
 		// The distance at which the ray enters the box, and the face normal there.
 		internal bool Enter(Ray ray, out float dist, out Vector3 normal)
 		{
-			Vector3 c = WorldCenter, h = Size / 2;
+			// The world box: centre and size, rotation ignored.
+			Vector3 c = transform.position + transform.rotation * center, h = Size / 2;
 			float[] o = { ray.origin.x - c.x, ray.origin.y - c.y, ray.origin.z - c.z };
 			float[] d = { ray.direction.x, ray.direction.y, ray.direction.z }, e = { h.x, h.y, h.z };
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity; int axis = 0;

@@ -104,10 +104,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message on a behaviour, as the engine or SendMessage would; errors are printed.</summary>
-		internal static bool Call(MonoBehaviour b, string name, object arg = null)
+		internal static void Call(MonoBehaviour b, string name, object arg = null)
 		{
 			MethodInfo m = Method(b.GetType(), name);
-			if (m == null) return false;
+			if (m == null) return;
 			try
 			{
 				object r = m.Invoke(b, m.GetParameters().Length == 1 ? new[] { arg } : null);
@@ -118,7 +118,6 @@ namespace UnityEngine
 				Exception inner = ex.InnerException;
 				Emit($"error {inner.GetType().Name}: {inner.Message} ({b.GetType().Name}.{name})");
 			}
-			return true;
 		}
 
 		/// <summary>SendMessage to every behaviour on the object, as an animation event does.</summary>
