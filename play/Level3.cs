@@ -132,6 +132,8 @@ public static partial class Scenes
 		control2.sword = Obj("sword2", rig2, Vector3.zero);
 		control2.bow = Obj("bow2", rig2, Vector3.zero);
 		control2.quiver = Obj("quiver2", rig2, Vector3.zero);
+		control2.horseGameObject = L3Horse(rig2);
+		control2.horse = control2.horseGameObject.transform;
 
 		GameObject player = Obj("Player");
 		PlayerRelativeControl1_L3 control = Add<PlayerRelativeControl1_L3>(player);
@@ -150,8 +152,8 @@ public static partial class Scenes
 		control.bow = bow;
 		control.quiver = quiver;
 		control.archer = archer.transform;
-		control2.horse = control.horse = horse.transform;
-		control2.horseGameObject = control.horseGameObject = horse;
+		control.horse = horse.transform;
+		control.horseGameObject = horse;
 
 		FireButton_L3 fire = Add<FireButton_L3>(Obj("FireButton"));
 		fire.horseGameObject = horse;

@@ -310,7 +310,7 @@ public class Level3Tests
 		Assert.True(FireButton1_L3.enableHorse);
 		Assert.True(FireButton1_L3.getOn && FireButton1_L3.getOff);
 		Assert.True(Anim("ArcherPlayer").IsPlaying("PlayerGetOnAnim"));
-		Assert.True(Anim("horse").IsPlaying("HorseGetOnAnim"));
+		Assert.True(Anim("Player/horse").IsPlaying("HorseGetOnAnim"));
 		Assert.Equal("Bip01 Spine1", Run.Object("ArcherPlayer").transform.parent.name);
 		Run.Do("frames 30");
 		Assert.False(FireButton1_L3.getOn);
@@ -372,6 +372,10 @@ public class Level3Tests
 		Run.Do("frames 2", "touch 320 220", "frames 30", "lift");
 		Assert.InRange(rig.position.z, 1, 2);
 		Assert.Equal(Vector3.zero, player.position);
+		Vector3 rider = Run.Object("Rider").transform.position;
+		Assert.Equal(new Vector2(rig.position.x, rig.position.z), new Vector2(rider.x, rider.z));
+		Assert.True(Anim("Player2/horse").IsPlaying("HorseRunAnim"));
+		Assert.False(Anim("Player/horse").IsPlaying("HorseRunAnim"));
 		Run.Do("touch 640 300", "frames 30", "lift");
 		Assert.InRange(rig.eulerAngles.y, 20, 40);
 	}
