@@ -126,6 +126,8 @@ public class ArcherEnemyAI_L2 : MonoBehaviour
 						// localSpeed is restored from tempspeed first because Attack sets it to
 						// zero.
 						Vector3 forward = _me.TransformDirection (0, 0, localSpeed);
+						// The far and attack branches freeze the body; walking releases it again.
+						rigidbody.constraints = RigidbodyConstraints.None;
 						rigidbody.MovePosition (new Vector3 (rigidbody.position.x, 
                                                                 rigidbody.position.y, 
                                                                 rigidbody.position.z) + 

@@ -143,6 +143,12 @@ public class Level2Tests
 		Run.Do("hit \"enemyArrow(Clone)\" ArcherPlayer", "frames 1");
 		Assert.Equal(health - 170, GameController_L2.MAX_HEALTH);
 		Assert.NotNull(Host.Find("blood(Clone)", true));
+		// Frozen while it shoots, the body is free again once the player backs off and it follows.
+		Assert.Equal(RigidbodyConstraints.FreezeAll, enemy.rigidbody.constraints);
+		Run.Do("touch 160 640");
+		Assert.True(Run.Until(() => model.IsPlaying("moveAnim"), 60));
+		Run.Do("lift");
+		Assert.Equal(RigidbodyConstraints.None, enemy.rigidbody.constraints);
 
 		Run.Do("destroy Enemy0", "frames 1");
 		Assert.Null(Host.Find("EnemyGroup0", false));
