@@ -41,9 +41,10 @@ public class EnemyWaypointsActivation_L2 : MonoBehaviour
 			player.animation ["archerHorseGetOff"].wrapMode = WrapMode.Once;
 			player.animation.CrossFade ("archerHorseGetOff", 0.5f, PlayMode.StopAll);
 			Invoke ("JumpAudio", 0.5f);
-			// Runs every frame after the last group, so these Invokes are queued repeatedly until
-			// DisableScript turns this script off.
+			// The script turns itself off here, so these Invokes are queued once; they still run
+			// while it is off.
 			Invoke ("DisableScript", 1);
+			thisScript.enabled = false;
 		}
 	}
 

@@ -212,6 +212,7 @@ public class Level2Tests
 		RideOut();
 		// The ride's last hand-overs (queued for 2 s) are past before the groups fall.
 		Run.Do("frames 60");
+		PlayerPrefs.SetString("SoundOn", "True");
 		var waves = Run.Object("EnemyWaypoints").GetComponent<EnemyWaypointsActivation_L2>();
 		for (int i = 0; i < 6; i++) Run.Do($"destroy Enemy{i}", "frames 1");
 		Assert.Equal(6, waves.EnemyCollectionActive);
@@ -226,6 +227,9 @@ public class Level2Tests
 		Assert.True(Run.Until(() => Plays("ArcherPlayer", "crouchBow")));
 		Assert.True(Run.Until(() => Run.Object("nextWaypoints").activeSelf));
 		Assert.False(rig.GetComponent<PatrolBehaviorNext_L2>().enabled);
+		// The dismount jump sounds once and the hand-over runs once.
+		Assert.Equal(1, Host.Events.Count(e => e == "sound playerJump"));
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("error"));
 		// PatrolBehaviorNext2_L2 gives the controls back at the end of its walk.
 		Assert.True(Run.Until(() => Run.Object("Player").GetComponent<PlayerRelativeControl_L2>().enabled));
 		Assert.True(Run.Object("FireButton").activeSelf && Game.enabled);
