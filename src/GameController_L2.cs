@@ -118,9 +118,9 @@ public int scoreInPreviousLevel;
 
         if (playerDeath)
         {
-             // Runs every frame while playerDeath holds, so a DeathDialogueBox call is queued each
-             // frame; every call only sets onDeath.
-             if ( FireButton_L2.enableHorse) { 
+             // Runs once: the ragdoll shown here stops it on later frames, when Find no longer sees
+             // the hidden archer, so DeathDialogueBox is queued once.
+             if ( FireButton_L2.enableHorse && !playerRagdoll.activeSelf) { 
 	           GameObject.Find("ArcherPlayer").SetActive(false);
                playerRagdoll.SetActive(true);
                Invoke("DeathDialogueBox", 2.0f);

@@ -491,7 +491,7 @@ public class PlayerRelativeControl_L2 : MonoBehaviour
 				{
 					if (!FireButton_L2.getOn)
 					{
-						GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerIdleAnim.name,0.5f,PlayMode.StopAll);
+						archer.animation.CrossFade(PlayerIdleAnim.name,0.5f,PlayMode.StopAll);
 						GameObject.Find("horseSaddle").animation.CrossFade(HorseIdleAnim.name,0.5f,PlayMode.StopAll);
 					}
 					

@@ -174,6 +174,8 @@ public class Level2Tests
 		Assert.False(Run.Drawn("texture", "gameOver"));
 		Run.Do("frames 61");
 		Assert.True(Run.Drawn("texture", "gameOver"));
+		// The swap runs once, and nothing reaches for the hidden archer by name.
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("error"));
 		Assert.Equal(0, Time.timeScale);
 		Run.Do("frames 5");
 		Assert.Equal(1, Host.Events.Count(e => e == "ad heyzap show"));
