@@ -98,6 +98,7 @@ public int scoreInPreviousLevel;
         onDeath = false;
         isPause = false;
         score = 0;
+        bestScore = PlayerPrefs.GetInt("bestScore");
 		// Snapshot of the running coin total at level start; the restart buttons write it back so
 		// coins earned in this attempt are dropped.
 		scoreInPreviousLevel=ScoreManipulation.gameScore;

@@ -19,9 +19,9 @@ public class Level2Tests
 	}
 
 	// For the rules: the ride stopped and the controller on at once; it starts on the next frame.
-	static void ControllerOn()
+	static void ControllerOn(params string[] prefs)
 	{
-		Run.Scene(2);
+		Run.Scene(2, prefs);
 		Run.Do("frames 1");
 		Run.Object("Third Person Control").GetComponent<PatrolBehavior_L2>().enabled = false;
 		Game.enabled = true;
@@ -325,11 +325,14 @@ public class Level2Tests
 		Assert.True(Run.Saw("load 2"));
 		Assert.Equal(levelStart, ScoreManipulation.gameScore);
 
-		ControllerOn();
+		ControllerOn("bestScore=500");
 		ScoreManipulation.gameScore += 300;
+		// Nothing in this level raises score; a lower one leaves the saved best as it is.
+		GameController_L2.score = 200;
 		GameController_L2.missionComplete = true;
 		Run.Do("frames 1", "tap 600 280", "frames 1");
 		Assert.True(Run.Saw("load 2"));
 		Assert.Equal(levelStart, ScoreManipulation.gameScore);
+		Assert.Equal(500, PlayerPrefs.GetInt("bestScore"));
 	}
 }
