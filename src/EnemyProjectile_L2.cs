@@ -55,7 +55,7 @@ public class EnemyProjectile_L2 : MonoBehaviour
 		if (other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer") {
 			gameObject.collider.enabled = false;
 			print ("arrowHit");
-			if (GameController_L2.MAX_HEALTH > 0) {
+			if (GameController_L2.MAX_HEALTH > 0 && PlayerPrefs.GetString ("SoundOn") == "True") {
 				audio.PlayOneShot (arrowHitPlayer, 0.5f);
 			}
 

@@ -436,7 +436,7 @@ public class PlayerRelativeControl_L2 : MonoBehaviour
 				}
 				else if (!(absJoyPos.y >= absJoyPos.x))
 				{
-					if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") != 0)
+					if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") > 0)
 					{
 						if (!FireButton_L2.enableHorse)
 							RunLeft();
