@@ -61,7 +61,7 @@ public class AutoPath1_L3 : MonoBehaviour
 	
 	public virtual void UpdateWaitingForNextMove()
 	{
-		this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(patrolPoints[patrolPointIndex+1].position - transform.position), Time.deltaTime*20);
+		this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(patrolPoints[(patrolPointIndex+1)%patrolPoints.Length].position - transform.position), Time.deltaTime*20);
 
 		timeToWaitBeforeNextMove -= Time.deltaTime;
 		
@@ -107,8 +107,8 @@ public class AutoPath1_L3 : MonoBehaviour
 		}
 		else if(patrolPointIndex == 3)
 		{
-			// Queued again on each frame at index 3 until playerIdle turns this script off.
-			Invoke("playergetOn",0.8f);
+			// Queued once, on the first frame at index 3; playerIdle then turns this script off.
+			if(!isGettingOn) { isGettingOn = true; Invoke("playergetOn",0.8f); }
 
 		}
 		
@@ -171,6 +171,7 @@ public class AutoPath1_L3 : MonoBehaviour
 	private float timeToWaitBeforeNextMove;
 
 		private Vector3 rotatePlane;
+	private bool isGettingOn;
  public	GameObject	newHorse;
 public GameObject horse;
 

@@ -54,7 +54,7 @@ public class AutoPath_L3 : MonoBehaviour
 	
 	public virtual void UpdateWaitingForNextMove()
 	{
-		this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(patrolPoints[patrolPointIndex+1].position - transform.position), Time.deltaTime*20);
+		this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(patrolPoints[(patrolPointIndex+1)%patrolPoints.Length].position - transform.position), Time.deltaTime*20);
 		
 		this.transform.Rotate(0,0,0);
 
@@ -107,9 +107,11 @@ public class AutoPath_L3 : MonoBehaviour
 		}
 		else if(patrolPointIndex == 3)
 				{
-					if(PlayerPrefs.GetString("SoundOn")== "True")
+					// The rearing sound plays once, on the first frame at index 3.
+					if(PlayerPrefs.GetString("SoundOn")== "True" && !isAudio)
 					{
 						audio.PlayOneShot(twoLegHorseSound,0.5f);
+						isAudio = true;
 					}
 			// Parenting to the spine bone makes the rider follow the rearing pose.
 			player.parent = horse.transform.Find("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1");
@@ -124,8 +126,8 @@ public class AutoPath_L3 : MonoBehaviour
 			// The rider is re-parented first, so DisableScript's zeroed local pose is relative to
 			// cameraPivotParent.
 			player.parent = cameraPivotParent;
-			// Queued on every frame at index 4 until DisableScript turns this script off.
-			Invoke("DisableScript",1.0f);
+			// Queued once, on the first frame at index 4; DisableScript then turns this script off.
+			if(!isDisabling) { isDisabling = true; Invoke("DisableScript",1.0f); }
 		}
 
 	}
@@ -200,4 +202,5 @@ public virtual void runHorseSound1(){
 	public AudioClip runHorseSound;
 	public AudioClip twoLegHorseSound;
 	private bool isAudio;
+	private bool isDisabling;
 }

@@ -91,6 +91,8 @@ public class FireButton_L3 : MonoBehaviour
         enableHorse = true;
         jump = false;
         playIdleNow = true;
+        // Static, so a strike cut short by a pause and restart would leave fire off in the new attempt.
+        fireAllowed = true;
         startFireSound = true;
         MAX_HEALTH = 1000;
 

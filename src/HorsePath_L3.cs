@@ -84,7 +84,8 @@ public class HorsePath_L3 : MonoBehaviour
 
 		player = GameObject.Find("ArcherPlayer");
 		// At index 1 the horse switches to the idle shake and disables FireButton_L3.enableHorse.
-		// This repeats every frame.
+		// This repeats every frame; the walk clip is replayed only while the shake is not playing,
+		// so the shake's cross-fade is not restarted each frame.
 		if (patrolPointIndex == 0)
 		{
 			animation.Play("horseWalk",PlayMode.StopAll);
@@ -92,7 +93,7 @@ public class HorsePath_L3 : MonoBehaviour
 
 		else if (patrolPointIndex == 1)
 		{
-		    animation.Play("horseWalk",PlayMode.StopAll);
+		    if (!animation.IsPlaying("horseIdleShake")) animation.Play("horseWalk",PlayMode.StopAll);
 			animation.CrossFade("horseIdleShake",0.2f,PlayMode.StopAll);
 			FireButton_L3.enableHorse = false;
 		}

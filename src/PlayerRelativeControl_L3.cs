@@ -243,8 +243,9 @@ public virtual void OnEndGame() {
         
     // Rotation only applies on the ground. Joystick x yaws the whole body about world up, and y
     // pitches only the pivot. With x = 1, rotationSpeed.x = 50 and a 0.02 s frame, that is 1
-    // degree of yaw.
-    if (character.isGrounded) {
+    // degree of yaw. This turn is for firing frames, which return below; other frames turn at
+    // the end of Update, so no frame turns twice.
+    if (character.isGrounded && FireButton_L3.fireSelected) {
     camRotation = rotateJoystick.position;
 
     camRotation.x *= rotationSpeed.x;

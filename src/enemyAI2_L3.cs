@@ -30,6 +30,7 @@ public class enemyAI2_L3 : MonoBehaviour {
 	public GameObject enemyCamera;
 	public GameObject playerCamera;
 	public int forRandomAttack = 1;
+	private bool audioCheck = true;
 
 	public void Start () {
 		// The attack clips sit on higher layers than the move clip, so an attack overrides walking
@@ -79,6 +80,8 @@ public class enemyAI2_L3 : MonoBehaviour {
 	}
 
 	public void LateUpdate () {
+		// Once the player is dead Update has stopped the agent and set the idle clip; no chase or attack.
+		if (PlayerCollision_L3.isDeath) return;
 		PlayerPosition = Player.transform.position;
 
 		My_NMA.stoppingDistance = 1.65f;
@@ -111,9 +114,13 @@ public class enemyAI2_L3 : MonoBehaviour {
 				Horse.collider.enabled = false;
 
 			animation.CrossFade(moveAnim.name, 0.2f, PlayMode.StopAll);
-			// Footsteps play only when the stored string is exactly "True".
-			if (PlayerPrefs.GetString("SoundOn") == "True")
+			// Footsteps play only when the stored string is exactly "True", at most once every 0.7 s
+			// (audioCheckTrue re-arms them).
+			if (PlayerPrefs.GetString("SoundOn") == "True" && audioCheck) {
 				audio.PlayOneShot(footStepSound);
+				audioCheck = false;
+				Invoke("audioCheckTrue", 0.7f);
+			}
 		}
 	}
 
@@ -142,5 +149,6 @@ public class enemyAI2_L3 : MonoBehaviour {
 	}
 
 	public void audioCheckTrue () {
+		audioCheck = true;
 	}
 }

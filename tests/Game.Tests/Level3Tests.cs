@@ -35,7 +35,7 @@ public class Level3Tests
 	[Fact]
 	public void RigRidesInAndThePlayerWalksInToTakeControl()
 	{
-		Run.Scene(3);
+		Run.Scene(3, "SoundOn=True");
 		var rider = new HashSet<string>();
 		var horse = new HashSet<string>();
 		for (int i = 0; i < 215; i++)
@@ -47,6 +47,9 @@ public class Level3Tests
 		}
 		Assert.Superset(new HashSet<string> { "horseRun", "horseWalk", "horseTwoLegs" }, horse);
 		Assert.Superset(new HashSet<string> { "runHorse", "archerHorseTwoLegs", "archerHorseGetOff", "swordStance" }, rider);
+		// One rearing sound, and the hand-over runs once without errors.
+		Assert.Equal(1, Count("sound twoLegHorseSound"));
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("error"));
 		Assert.False(Run.Object("horseCamera").activeSelf);
 		Assert.True(Run.Object("Main Camera").activeSelf);
 		Assert.False(Run.Object("horseSaddle/horseSaddle").activeSelf);
@@ -70,7 +73,7 @@ public class Level3Tests
 		Assert.InRange(player.position.z - start.z, 0.5f, 1.2f);
 		float yaw = player.eulerAngles.y;
 		Run.Do("touch 900 560", "frames 15", "lift", "frames 1");
-		Assert.InRange(player.eulerAngles.y - yaw, 10, 60);
+		Assert.InRange(player.eulerAngles.y - yaw, 14, 20);
 		Assert.False(Run.Saw("quit"));
 		Run.Do("key Escape", "frames 1");
 		Assert.True(Run.Saw("quit"));
@@ -133,11 +136,13 @@ public class Level3Tests
 	[Fact]
 	public void EnemiesChaseArcherPlayerAndStrikeWithinReach()
 	{
-		Run.Scene(3);
+		Run.Scene(3, "SoundOn=True");
 		Transform archer = Run.Object("ArcherPlayer").transform;
 		GameObject[] enemies = { Run.Object("SimpleWarrior "), Run.Object("ShieldSimpleWarrior ") };
 		float before = Vector3.Distance(enemies[0].transform.position, archer.position);
 		Run.Do("frames 30");
+		// At most one footstep per enemy every 0.7 s.
+		Assert.InRange(Count("sound footStepSound"), 2, 4);
 		Assert.True(Vector3.Distance(enemies[0].transform.position, archer.position) < before - 2);
 		Run.Do("frames 185");
 		foreach (GameObject enemy in enemies)
@@ -166,7 +171,9 @@ public class Level3Tests
 		Assert.False(PlayerCollision_L3.isGameOver);
 		Run.Do(Struck);
 		Assert.True(PlayerCollision_L3.isGameOver);
-		Run.Do("frames 40");
+		// The dead player's enemy only idles.
+		Run.Do("frames 1");
+		Assert.False(Run.Until(() => Anim("SimpleWarrior ").Playing.Any(c => c != "Idle_carry"), 39));
 		Assert.False(Run.Drawn("texture", "texGameOver"));
 		Run.Do("frames 6");
 		Assert.True(Run.Drawn("texture", "texGameOver"));
@@ -196,10 +203,13 @@ public class Level3Tests
 		Run.Do("tap 600 288", "frames 1");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
-		Run.Do(Pause, "frames 1", "tap 600 410", "frames 1");
+		Run.Do(Fire, "frames 2", Pause, "frames 1", "tap 600 410", "frames 1");
 		Assert.True(Run.Saw("load 3"));
 		Assert.False(AutoPath1_L3.OnFire);
-		Run.Do("frames 215", Pause, "frames 1", "tap 600 530", "frames 1");
+		// The strike cut short by the restart does not carry over.
+		Run.Do("frames 215");
+		Assert.False(Striking());
+		Run.Do(Pause, "frames 1", "tap 600 530", "frames 1");
 		Assert.True(Run.Saw("load 0"));
 		Assert.Equal(1, Time.timeScale);
 	}
@@ -246,6 +256,7 @@ public class Level3Tests
 		Assert.Equal(1, Count("ad display loadAd"));
 		Run.Do("tap 600 530", "frames 1");
 		Assert.True(Run.Saw("load 4"));
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("error"));
 	}
 
 	[Fact]
@@ -259,6 +270,10 @@ public class Level3Tests
 		Run.Do("frames 45");
 		Assert.True(horse.GetComponent<HorsePath_L3>().enabled);
 		Assert.InRange(Vector3.Distance(horse.transform.position, at), 2.5f, 3.5f);
+		// At its second point the idle shake plays on, not restarted each frame.
+		Assert.True(Run.Until(() => horse.animation.IsPlaying("horseIdleShake"), 300));
+		Run.Do("frames 15");
+		Assert.True(horse.animation["horseIdleShake"].normalizedTime > 0.4f);
 	}
 
 	// Rules the jobs rest on.
