@@ -449,7 +449,7 @@ public class FireButton1_L3 : MonoBehaviour
         Ray ray;
         // The ray leaves from a point slightly left of the screen center; when mounted it is also
         // a little higher, to match the crosshair.
-        if (FireButton_L3.enableHorse == false)
+        if (enableHorse == false)
             ray = Camera.main.ViewportPointToRay(new Vector3(0.4666f, 0.5f, 0));
         else
             ray = Camera.main.ViewportPointToRay(new Vector3(0.46666f, 0.55222f, 0));

@@ -307,7 +307,7 @@ public class PlayerControl1_L3 : MonoBehaviour
             forwardMovement.Normalize();
             Vector3 cameraPiv = Vector3.zero;
 
-		  Vector2 absJoyPos;
+		  absJoyPos = Vector2.zero;
         if (Application.platform == RuntimePlatform.WindowsEditor)
         {
             absJoyPos = new Vector2(Mathf.Abs(Input.GetAxis("Horizontal")), Mathf.Abs(Input.GetAxis("Vertical")));
@@ -408,9 +408,8 @@ public class PlayerControl1_L3 : MonoBehaviour
             }
             else if (absJoyPos.y < absJoyPos.x)
             {
-                // Positive stick x, or any nonzero keyboard horizontal in either direction, takes
-                // the first branch.
-                if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") != 0)
+                // Positive stick x, or a positive keyboard horizontal, takes the first branch.
+                if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") > 0)
                 {
                     if (!FireButton_L3.enableHorse) RunLeft();
                     else RunLeftWithHorse();

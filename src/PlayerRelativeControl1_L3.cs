@@ -308,7 +308,7 @@ public class PlayerRelativeControl1_L3 : MonoBehaviour
         // vector stays zero.
         movement.Normalize();
         Vector3 temp = Vector3.zero;
-        Vector2 absJoyPos;
+        absJoyPos = Vector2.zero;
 
         
         if (Application.platform == RuntimePlatform.WindowsEditor)
@@ -322,9 +322,8 @@ public class PlayerRelativeControl1_L3 : MonoBehaviour
             resettimer();
 
       
-        // Only an exact 1 on both axes counts as diagonal. With equal axes neither the
-        // forward/backward test nor the sidestep test below is true, so such a frame also reaches
-        // the idle branches.
+        // Only an exact 1 on both axes counts as diagonal; such a frame skips the
+        // forward/backward, sidestep and idle branches below.
         if (absJoyPos.x == 1 && absJoyPos.y == 1)  // Run Diagonal
         {
             
@@ -361,7 +360,7 @@ public class PlayerRelativeControl1_L3 : MonoBehaviour
            
         }
 
-         if (absJoyPos.y > absJoyPos.x)  //forward and backward
+         else if (absJoyPos.y > absJoyPos.x)  //forward and backward
         {
             if (moveJoystick.position.y > 0 || Input.GetAxis("Vertical") > 0)   // forward
             {

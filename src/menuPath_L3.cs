@@ -98,7 +98,7 @@ public class menuPath_L3 : MonoBehaviour {
 		if (patrolPointIndex == 0)
 			player.animation.Play("walk", PlayMode.StopAll);
 		else if (patrolPointIndex == 1) {
-			player.animation.Play("walk", PlayMode.StopAll);
+			if (!player.animation.IsPlaying("swordStance")) player.animation.Play("walk", PlayMode.StopAll);
 			player.animation.CrossFade("swordStance", 2, PlayMode.StopAll); }
 		else if (patrolPointIndex == 2)
 			player.animation.CrossFade("swordStrike1", 1, PlayMode.StopAll);

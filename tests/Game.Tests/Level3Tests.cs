@@ -380,7 +380,7 @@ public class Level3Tests
 	}
 
 	[Fact]
-	public void SecondRigMovesAndTurnsWithItsOwnSticks()
+	public void EachRigMovesAndTurnsWithItsOwnSticks()
 	{
 		Run.Scene(7);
 		Transform rig = Run.Object("Player2").transform, player = Run.Object("Player").transform;
@@ -393,6 +393,10 @@ public class Level3Tests
 		Assert.False(Anim("Player/horse").IsPlaying("HorseRunAnim"));
 		Run.Do("touch 640 300", "frames 30", "lift");
 		Assert.InRange(rig.eulerAngles.y, 20, 40);
+		// The first rig's stick held fully diagonal walks it with the walk clip, not idle.
+		Run.Do("touch 200 700", "frames 3");
+		Assert.True(player.position.x < 0 && player.position.z < 0);
+		Assert.True(Anim("ArcherPlayer").IsPlaying("playerwalkAnim"));
 	}
 
 	[Fact]
