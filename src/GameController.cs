@@ -97,6 +97,9 @@ public class GameController : MonoBehaviour
 				
 	void Start()
 	{
+		// timeScale persists across loads, and a GUI pass after a panel button can freeze it
+		// again before the load, so it is set back to 1 here.
+		Time.timeScale = 1;
 		playerDeath = false;
 		missionComplete = false;
 		onDeath = false;
@@ -127,6 +130,8 @@ public class GameController : MonoBehaviour
 				
 		if(playerDeath == true && FireButton_L2.enableHorse == true)
 		{
+			// Find sees only active objects, so after the first frame the player is not found.
+			if(GameObject.Find("ArcherPlayer"))
 			GameObject.Find("ArcherPlayer").SetActive(false);
 				
 			playerRagdoll.SetActive(true);
@@ -279,7 +284,7 @@ public class GameController : MonoBehaviour
 				fireButton.SetActive(true);
 						
 				// timeScale is global and survives scene loads. Every exit path resets it to 1
-				// before leaving, or the next scene starts frozen.
+				// before leaving.
 				Time.timeScale = 1;
 			}
 						
@@ -353,8 +358,8 @@ public class GameController : MonoBehaviour
 				}
 				
 				
-				// LoadLevel takes effect at the end of the frame, so resetting timeScale after it
-				// still applies before the new scene runs.
+				// LoadLevel takes effect at the end of the frame. A later GUI pass in the frame
+				// sets timeScale to 0 again, and Start sets it back to 1 in the new scene.
 				Application.LoadLevel(Application.loadedLevel);
 				print ("Restart Clicked");
 			

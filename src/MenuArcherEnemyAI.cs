@@ -134,6 +134,8 @@ public class MenuArcherEnemyAI : MonoBehaviour
 
                     // move
                     var forward = _me.TransformDirection(0, 0, localSpeed);
+                    // An attack, a fall or being out of range froze the body; the chase frees it.
+                    rigidbody.constraints = RigidbodyConstraints.None;
                     // forward is localSpeed units per second, so 5 * 0.02 s moves 0.1 units in a
                     // frame.
                     rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y,rigidbody.position.z)+forward* Time.deltaTime);

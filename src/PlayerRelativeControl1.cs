@@ -427,7 +427,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 			}
 			else if (!(absJoystick.y >= absJoystick.x))
 			{
-				if (moveJoystick.position.x > 0f || Input.GetAxis("Horizontal") != 0f)
+				if (moveJoystick.position.x > 0f || Input.GetAxis("Horizontal") > 0f)
 				{
 					if (!FireButton1.enableHorse)
 					{

@@ -30,6 +30,9 @@ public class WolfAI1 : MonoBehaviour {
 	public static float myTimer;
 	[NonSerialized]
 	public static float Timer;
+	// The game time at which Timer was last counted down.
+	[NonSerialized]
+	public static float timerTime;
 	string textTime;
 	int minutes;
 	int seconds;
@@ -65,6 +68,8 @@ public class WolfAI1 : MonoBehaviour {
 	public bool startHowlSound;
 	public bool isPlayStandBiteSound;
 	public AudioClip standBiteSound;
+	// The game time from which the next bite takes health.
+	float biteTime;
 	
 	
 	
@@ -141,13 +146,16 @@ public class WolfAI1 : MonoBehaviour {
 	}
 	
 	public virtual void LateUpdate() {
-		// The timer is static and every wolf subtracts deltaTime each frame, so with N wolves it
-		// runs N times faster.
-		WolfAI1.Timer -= Time.deltaTime;
+		// The timer is static, so only the first wolf to get here in a frame counts it down, and
+		// it runs at the same rate however many wolves there are.
+		if (WolfAI1.timerTime != Time.time) WolfAI1.Timer -= Time.deltaTime;
+		WolfAI1.timerTime = Time.time;
 		this.PlayerPosition = this.Player.transform.position;
 		this.PlayerDirection = this.PlayerPosition - this.MyTransform.position;
 		WolfAI1.PlayerDistance = (float)Vector3.Distance(this.PlayerPosition, this.MyTransform.position);
 		this.My_NMA.SetDestination(this.PlayerPosition);
+		// Walks again once the roar window below no longer stops it.
+		this.My_NMA.Resume();
 		this.PlayerAngle = Vector3.Angle(this.PlayerDirection, this.MyTransform.forward);
 		this.MyRay = new Ray(this.MyTransform.position, this.PlayerDirection.normalized);
 		// All of the behaviour below runs only when the ray toward the player hits some collider.
@@ -188,11 +196,13 @@ public class WolfAI1 : MonoBehaviour {
 					this.animation.CrossFade(this.runBiteAnim.name, 0.2f, PlayMode.StopAll);
 				}
 				else if (WolfAI1.PlayerDistance <= 2.8f) {
-					// Health drops by 10 on every frame that standBite is playing inside 2.8
-					// units, so the damage depends on frame rate.
+					// Health drops by 10 a bite while standBite is playing inside 2.8 units: at
+					// most once every 0.7 s, the pace of the bite sound, whatever the frame rate.
 					if(GameController1.MAX_HEALTH > 0){
-					if(this.animation.IsPlaying("standBite"))
+					if(this.animation.IsPlaying("standBite") && Time.time >= this.biteTime){
 						GameController1.MAX_HEALTH = GameController1.MAX_HEALTH - 10;
+						this.biteTime = Time.time + 0.7f;
+					}
 					}
 					this.My_NMA.SetDestination(this.PlayerPosition);
 					MonoBehaviour.print("Attack Mode");

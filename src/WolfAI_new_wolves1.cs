@@ -28,6 +28,9 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 	public static float myTimer;
 	[NonSerialized]
 	public static float Timer;
+	// The game time at which Timer was last counted down.
+	[NonSerialized]
+	public static float timerTime;
 	string textTime;
 	int minutes;
 	int seconds;
@@ -104,12 +107,15 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 	}
 	
 	public virtual void LateUpdate() {
-		// Each active wolf subtracts deltaTime, so the shared timer drains once per wolf per
-		// frame.
-		WolfAI_new_wolves1.Timer -= Time.deltaTime;
+		// Only the first wolf to get here in a frame counts the shared timer down, so it drains
+		// once a frame however many wolves there are.
+		if (WolfAI_new_wolves1.timerTime != Time.time) WolfAI_new_wolves1.Timer -= Time.deltaTime;
+		WolfAI_new_wolves1.timerTime = Time.time;
 		this.PlayerPosition = this.Player.transform.position;
 		WolfAI_new_wolves1.PlayerDistance = (float)Vector3.Distance(this.PlayerPosition, this.MyTransform.position);
 		this.My_NMA.SetDestination(this.PlayerPosition);
+		// Walks again once the roar window below no longer stops it.
+		this.My_NMA.Resume();
 		// PlayerDirection is never assigned in this class, so this angle is measured from a zero
 		// vector.
 		this.PlayerAngle = Vector3.Angle(this.PlayerDirection, this.MyTransform.forward);

@@ -42,6 +42,8 @@ public void PlayGethit() {
 if(!animation.IsPlaying(deathAnimation.name))
 PlayerHealth -= 50;
 print("PlayerHealth = " + PlayerHealth);
+// The hit that empties the health plays the death, with no later contact needed.
+if(PlayerHealth <= 0) PlayerDeath();
 }
 
 public void PlayerDeath() {

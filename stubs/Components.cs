@@ -153,8 +153,8 @@ namespace UnityEngine
 		public bool updatePosition = true, updateRotation = true;
 		public Vector3 destination { get; private set; }
 		bool hasDestination, stopped;
-		// As in Unity 4, a new destination resumes an agent that Stop halted.
-		public bool SetDestination(Vector3 target) { destination = target; hasDestination = true; stopped = false; return true; }
+		// As in Unity 4, a new destination does not resume an agent that Stop halted; Resume does.
+		public bool SetDestination(Vector3 target) { destination = target; hasDestination = true; return true; }
 		public void Stop() => stopped = true;
 		public void Resume() => stopped = false;
 		/// <summary>Walks straight to the destination at its speed.</summary>

@@ -38,6 +38,8 @@ public class Level1Tests
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Run.Do("frames 5", "axis Vertical 1", "frames 30", "axis Vertical 0");
 		Assert.InRange(At(Rig).z, 0.9f, 1.1f);
+		Run.Do("axis Horizontal -1", "frames 2");
+		Assert.True(Playing("Horse", "HorseLeftTurnAnim"));
 	}
 
 	[Fact]
@@ -48,13 +50,14 @@ public class Level1Tests
 		Run.Do("frames 10");
 		Assert.NotEqual(start, At("wolf0a"));
 		Run.Do("frames 20");
-		Vector3 roaring = At("wolf0a");
+		Vector3 roaring = At("wolf0a"), roaringB = At("wolf0b");
 		Assert.True(Playing("wolf0a", "howl"));
 		Run.Do("frames 30");
 		Assert.Equal(roaring, At("wolf0a"));
 		Assert.Equal(RigidbodyConstraints.FreezeAll, Run.Object("wolf0a").rigidbody.constraints);
 		Run.Do("frames 60");
 		Assert.True(Vector3.Distance(At("wolf0a"), At("ArcherPlayer")) < Vector3.Distance(roaring, At("ArcherPlayer")) - 3);
+		Assert.True(Vector3.Distance(At("wolf0b"), At("ArcherPlayer")) < Vector3.Distance(roaringB, At("ArcherPlayer")) - 3);
 
 		Assert.True(Run.Until(() => Playing("wolf0a", "standBite"), 600));
 		Assert.True(Vector3.Distance(At("wolf0a"), At("ArcherPlayer")) <= 2.8f);
@@ -62,6 +65,8 @@ public class Level1Tests
 		Run.Do("frames 1");
 		Assert.Equal(health - 10, GameController1.MAX_HEALTH);
 		Assert.True(HealthBar() < bar);
+		Run.Do("frames 1");
+		Assert.Equal(health - 10, GameController1.MAX_HEALTH);
 	}
 
 	[Fact]
@@ -94,6 +99,9 @@ public class Level1Tests
 		Run.Do("frames 5", "hit wolf0a ArcherPlayer");
 		Assert.Equal(990, GameController1.MAX_HEALTH);
 		Assert.True(Playing("ArcherPlayer", "getHit"));
+		// Two delayed hits empty collision_player1's health, and the second plays the death.
+		Run.Do("hit wolf0a ArcherPlayer");
+		Assert.True(Run.Until(() => Playing("ArcherPlayer", "deathAnimation"), 130));
 	}
 
 	[Fact]
@@ -125,7 +133,7 @@ public class Level1Tests
 	{
 		Run.Scene(1);
 		Run.Do("frames 5");
-		Assert.True(Run.Until(() => GameController1.MAX_HEALTH <= 0, 900));
+		Assert.True(Run.Until(() => GameController1.MAX_HEALTH <= 0, 3000));
 		Run.Do("frames 1");
 		Assert.True(Playing("ArcherPlayer", "die1"));
 		Assert.True(Run.Drawn("texture", "gameOver"));
