@@ -401,7 +401,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 					myTimer -= Time.deltaTime;
 					if (!(myTimer >= 0f))
 					{
-						moveDirection *= forwardSpeed * 1.5f;
+						moveDirection *= backwardSpeed * 1.5f;
 						if (!FireButton1.enableHorse)
 						{
 							RunBackward();
@@ -413,7 +413,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 					}
 					else if (!(myTimer <= 0f))
 					{
-						moveDirection *= forwardSpeed * 1f;
+						moveDirection *= backwardSpeed * 1f;
 						if (!FireButton1.enableHorse)
 						{
 							playerwalkbackward();

@@ -160,7 +160,7 @@ public class WolfAI1 : MonoBehaviour {
 		this.MyRay = new Ray(this.MyTransform.position, this.PlayerDirection.normalized);
 		// All of the behaviour below runs only when the ray toward the player hits some collider.
 		if (Physics.Raycast(this.MyRay, out this.MyHit)) {
-			UnityEngine.Debug.DrawRay(this.transform.position, this.MyHit.point);
+			UnityEngine.Debug.DrawRay(this.transform.position, this.MyHit.point - this.transform.position);
 			Vector3 forward = this.transform.TransformDirection(Vector3.forward) * 10;
 			MonoBehaviour.print(this.rigidbody.constraints);
 			if (!(WolfAI1.Timer <= 4.5f)) {

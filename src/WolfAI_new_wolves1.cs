@@ -191,8 +191,8 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 	public virtual void OnGUI() {
 		// Prints the shared distance, which comes from whichever wolf ran LateUpdate last.
 		GUI.Label(new Rect(Screen.width * 0.125f, Screen.height * 0.05f, Screen.width * 0.3f, Screen.height * 0.3f), Boo.Lang.Runtime.RuntimeServices.op_Addition("PlayerDistance", ((object)(WolfAI_new_wolves1.PlayerDistance))));
-		if(WolfAI_new_wolves1.myTimer > 0){
-		// For example, Timer 65.2 gives "01:05:20". A negative Timer gives negative fields.
+		if(WolfAI_new_wolves1.Timer > 0){
+		// For example, Timer 65.2 gives "01:05:20". Once Timer is spent the last value stays.
 		this.minutes = ((int)(WolfAI_new_wolves1.Timer / 60));
 		this.seconds = ((int)(WolfAI_new_wolves1.Timer % 60));
 		this.fraction = (((int)((WolfAI_new_wolves1.Timer * 100))) % 100);

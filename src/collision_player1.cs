@@ -39,7 +39,7 @@ else if(PlayerHealth <= 0 && (PlayerHealth > -50)){
 }
 
 public void PlayGethit() {
-if(!animation.IsPlaying(deathAnimation.name))
+if(!GameObject.Find("ArcherPlayer").animation.IsPlaying(deathAnimation.name))
 PlayerHealth -= 50;
 print("PlayerHealth = " + PlayerHealth);
 // The hit that empties the health plays the death, with no later contact needed.

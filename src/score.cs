@@ -16,9 +16,8 @@ public class score : MonoBehaviour {
 	public void OnTriggerEnter (Collider obj) {
 		if (obj.gameObject.name == "score") {
 			print("trigger");
-			// Destroy on a Collider removes that component only, leaving its GameObject in the
-			// scene.
-			Destroy(obj, 0);
+			// The coin's whole GameObject goes, not just its Collider.
+			Destroy(obj.gameObject, 0);
 		}
 	}
 
