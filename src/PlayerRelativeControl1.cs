@@ -401,7 +401,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 					myTimer -= Time.deltaTime;
 					if (!(myTimer >= 0f))
 					{
-						moveDirection *= forwardSpeed * 1.5f;
+						moveDirection *= backwardSpeed * 1.5f;
 						if (!FireButton1.enableHorse)
 						{
 							RunBackward();
@@ -413,7 +413,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 					}
 					else if (!(myTimer <= 0f))
 					{
-						moveDirection *= forwardSpeed * 1f;
+						moveDirection *= backwardSpeed * 1f;
 						if (!FireButton1.enableHorse)
 						{
 							playerwalkbackward();
@@ -427,7 +427,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 			}
 			else if (!(absJoystick.y >= absJoystick.x))
 			{
-				if (moveJoystick.position.x > 0f || Input.GetAxis("Horizontal") != 0f)
+				if (moveJoystick.position.x > 0f || Input.GetAxis("Horizontal") > 0f)
 				{
 					if (!FireButton1.enableHorse)
 					{
