@@ -128,10 +128,10 @@ public class GameController : MonoBehaviour
 	void Update()
 	{
 				
-		if(playerDeath == true && FireButton_L2.enableHorse == true)
+		// Runs once: the ragdoll shown here stops it on later frames, when Find no longer sees
+		// the hidden archer.
+		if(playerDeath == true && FireButton_L2.enableHorse == true && !playerRagdoll.activeSelf)
 		{
-			// Find sees only active objects, so after the first frame the player is not found.
-			if(GameObject.Find("ArcherPlayer"))
 			GameObject.Find("ArcherPlayer").SetActive(false);
 				
 			playerRagdoll.SetActive(true);

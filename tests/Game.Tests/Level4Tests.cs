@@ -136,15 +136,14 @@ public class Level4Tests
 
 	// Job 3.
 	[Fact]
-	public void CoinHitPrintsTriggerAndTakesOnlyTheCoinsCollider()
+	public void CoinHitPrintsTriggerAndCollectsTheCoin()
 	{
 		Run.Scene(4);
 		Run.Do("frames 1");
 		GameObject coin = Run.Object("score");
 		Run.Do("hit rider score", "frames 1");
 		Assert.True(Run.Saw("log trigger"));
-		Assert.Null(coin.GetComponent<Collider>());
-		Assert.True(coin.activeInHierarchy);
+		Assert.True(coin == null);
 	}
 
 	// Job 4.
