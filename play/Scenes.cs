@@ -120,10 +120,10 @@ public static partial class Scenes
 		Add<Animation>(saddle);
 		GameObject menuRider = Obj("menuRider", menuHorse, new Vector3(0, 1.4f, 0));
 		Add<Animation>(menuRider);
-		j cycle = Add<j>(menuHorse);
+		HorseMountCycle cycle = Add<HorseMountCycle>(menuHorse);
 		cycle.horse = menuHorse;
 		cycle.player = menuRider;
-		Add<i>(menuHorse).horsesaddle = saddle;
+		Add<SaddleWalk>(menuHorse).horsesaddle = saddle;
 	}
 
 	static void DebugMenuScene() => Add<DummyMainMenu>(Obj("DummyMainMenu"));

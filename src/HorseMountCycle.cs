@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class j : MonoBehaviour {
+public class HorseMountCycle : MonoBehaviour {
 	public GameObject horse;
 	public GameObject player;
 	public static float myTimer;

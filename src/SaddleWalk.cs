@@ -4,7 +4,7 @@ using UnityEngine;
 /// Plays the walk clip on horsesaddle once, at Start; nothing here changes it later.
 /// </summary>
 [System.Serializable]
-public class i : MonoBehaviour {
+public class SaddleWalk : MonoBehaviour {
 	public AnimationClip horsewalkanimation;
 	public GameObject horsesaddle;
 
