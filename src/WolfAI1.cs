@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Wolf chase logic driven by a countdown: walk, then roar, then walk, then chase and bite. Timer

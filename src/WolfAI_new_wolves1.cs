@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Same countdown chase as WolfAI1, but without the raycast gate, sounds or health damage. It picks
@@ -120,7 +119,7 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 		// vector.
 		this.PlayerAngle = Vector3.Angle(this.PlayerDirection, this.MyTransform.forward);
 		if (!(WolfAI_new_wolves1.Timer <= 4.5f)) {
-			MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("PlayerDistance =", ((object)(WolfAI_new_wolves1.PlayerDistance))), " animal starts wali=king"));
+			MonoBehaviour.print("PlayerDistance =" + WolfAI_new_wolves1.PlayerDistance + " animal starts wali=king");
 			this.animation.CrossFade(this.moveAnim.name, 0.2f, PlayMode.StopAll);
 		}
 		// From 4.5 down to 2.5 the wolf stops on the NavMesh, freezes physics after 0.3 s and
@@ -190,7 +189,7 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 	
 	public virtual void OnGUI() {
 		// Prints the shared distance, which comes from whichever wolf ran LateUpdate last.
-		GUI.Label(new Rect(Screen.width * 0.125f, Screen.height * 0.05f, Screen.width * 0.3f, Screen.height * 0.3f), Boo.Lang.Runtime.RuntimeServices.op_Addition("PlayerDistance", ((object)(WolfAI_new_wolves1.PlayerDistance))));
+		GUI.Label(new Rect(Screen.width * 0.125f, Screen.height * 0.05f, Screen.width * 0.3f, Screen.height * 0.3f), "PlayerDistance" + WolfAI_new_wolves1.PlayerDistance);
 		if(WolfAI_new_wolves1.Timer > 0){
 		// For example, Timer 65.2 gives "01:05:20". Once Timer is spent the last value stays.
 		this.minutes = ((int)(WolfAI_new_wolves1.Timer / 60));

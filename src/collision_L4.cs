@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// A trigger hit from the head or the tail ends the game by swapping the horse and rider for

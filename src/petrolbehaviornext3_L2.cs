@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 [Serializable]
 public class petrolbehaviornext3_L2 : MonoBehaviour

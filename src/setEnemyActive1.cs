@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Turns on the enemies in animalCollection one after another; an enemy counts as dead once none of
