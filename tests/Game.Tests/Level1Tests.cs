@@ -15,8 +15,6 @@ public class Level1Tests
 	static int Count(string evt) => Host.Events.Count(e => e == evt);
 	static float HealthBar() => GUI.Drawn.Last(d => d.what == "clockFG").rect.width;
 
-	// Runs frames until the condition holds, at most max; false if it never did.
-
 	[Fact]
 	public void MoveStickWalksRunsAndIdlesAndRotateStickTurns()
 	{
@@ -268,7 +266,7 @@ public class Level1Tests
 		Assert.Equal(1, Time.timeScale);
 	}
 
-	// Issue 6, the small scripts of scene 1.
+	// The small scripts of scene 1.
 
 	[Fact]
 	public void EnvInstatiate1SpawnsItsPrefabAtItsPoint()

@@ -8,8 +8,6 @@ public class Level2Tests
 	static bool Plays(string name, string clip) => Run.Object(name).animation.IsPlaying(clip);
 	static GameObject EnemyArrow => Host.Find("enemyArrow(Clone)", true);
 
-	// Runs frames one at a time until the condition holds; fails past the limit.
-
 	// Scene 2 from its start to the end of the intro ride, the controller started.
 	static void RideOut()
 	{
@@ -18,7 +16,7 @@ public class Level2Tests
 		Run.Do("frames 1");
 	}
 
-	// For the rules: the ride stopped and the controller on at once; it starts on the next frame.
+	// Scene 2 with the ride stopped and the controller on at once; it starts on the next frame.
 	static void ControllerOn(params string[] prefs)
 	{
 		Run.Scene(2, prefs);

@@ -17,8 +17,6 @@ public class Level3Tests
 
 	static bool Striking() => Anim("ArcherPlayer").IsPlaying("swordStrike1") || Anim("ArcherPlayer").IsPlaying("swordStrike2");
 
-	// Runs frames until the condition holds (at most max); true if it did.
-
 	static void UntilStrike6() => Assert.True(Run.Until(() => Anim("SimpleWarrior ").IsPlaying("Strike6"), 150));
 
 	// Strikes of the wired enemy take the player from 60 to 0 and one more ends the game.
@@ -276,7 +274,7 @@ public class Level3Tests
 		Assert.True(horse.animation["horseIdleShake"].normalizedTime > 0.4f);
 	}
 
-	// Rules the jobs rest on.
+	// How sword hits, strikes and the wave index are counted.
 
 	[Fact]
 	public void SwordHitsCountOnlyDuringAStrike()

@@ -31,7 +31,6 @@ public class Level4Tests
 		Assert.False(Run.Object("horseRagdoll").activeSelf);
 	}
 
-	// Job 1.
 	[Fact]
 	public void MountCutscenePlacesTheRigPlaysTheMountAndHandsOverToTheRun()
 	{
@@ -54,7 +53,7 @@ public class Level4Tests
 		Assert.True(Rig.GetComponent<playerauto_L4>().enabled);
 	}
 
-	// Rule: camera2 for 2 s, then camera3 until about 4 s, then camera1; one camera at a time.
+	// camera2 for 2 s, then camera3 until about 4 s, then camera1; one camera at a time.
 	[Fact]
 	public void CutsceneCamerasGoTwoThenThreeThenOne()
 	{
@@ -72,7 +71,6 @@ public class Level4Tests
 		Assert.InRange(shown[2].frame, 119, 122);
 	}
 
-	// Job 2.
 	[Fact]
 	public void HorseRunsTheLoopJumpsOnTapScoresAndEndsOnATailHit()
 	{
@@ -102,7 +100,7 @@ public class Level4Tests
 		Assert.Null(Host.Find("riderRagdoll", false));
 	}
 
-	// Rule: a head hit scores 20 each time during a jump and is fatal, scoring nothing, outside one.
+	// A head hit scores 20 each time during a jump and is fatal, scoring nothing, outside one.
 	[Fact]
 	public void HeadHitScoresDuringAJumpAndCrashesOutsideIt()
 	{
@@ -118,7 +116,7 @@ public class Level4Tests
 		Assert.Equal(before + 40, ScoreManipulation.gameScore);
 	}
 
-	// Rule: tailTrigger is false during a jump, so a tail hit then is harmless.
+	// tailTrigger is false during a jump, so a tail hit then is harmless.
 	[Fact]
 	public void TailHitOnlyCountsOutsideAJump()
 	{
@@ -134,7 +132,6 @@ public class Level4Tests
 		AssertCrashed();
 	}
 
-	// Job 3.
 	[Fact]
 	public void CoinHitPrintsTriggerAndCollectsTheCoin()
 	{
@@ -146,7 +143,6 @@ public class Level4Tests
 		Assert.True(coin == null);
 	}
 
-	// Job 4.
 	[Fact]
 	public void RestartLoadsTheMenuAtFullSpeed()
 	{
@@ -158,7 +154,6 @@ public class Level4Tests
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
-	// Job 5.
 	[Fact]
 	public void TreeFallsOnTheRigTriggerStartsItsAnimatorAndRiderContactsAreLogged()
 	{
@@ -178,7 +173,6 @@ public class Level4Tests
 		Assert.True(Run.Saw("log Trigger  obstacle1"));
 	}
 
-	// Job 8, the popup.
 	[Fact]
 	public void PopupFadesEachFrameAndIsGoneAfterFourSeconds()
 	{
@@ -194,7 +188,6 @@ public class Level4Tests
 		Assert.Null(Host.Find("popup", false));
 	}
 
-	// Job 6.
 	[Fact]
 	public void MainMenuStartsEveryAdHookAndRetriesTheDisplayAd()
 	{
@@ -212,7 +205,7 @@ public class Level4Tests
 		Assert.Equal(2, Count("ad display loadAd"));
 	}
 
-	// Rule: the AdMob interstitial is shown once, after the load request, however long the menu runs.
+	// The AdMob interstitial is shown once, after the load request, however long the menu runs.
 	[Fact]
 	public void AdmobShowsItsInterstitialOnceAfterLoading()
 	{
@@ -223,7 +216,6 @@ public class Level4Tests
 		Assert.True(Host.Events.IndexOf("ad android playintads YOUR_ADMOB_INTERSTITIAL_UNIT_ID") < Host.Events.IndexOf("ad android displayInterstitial"));
 	}
 
-	// Job 7.
 	[Fact]
 	public void LevelSelectionDioramasAnimate()
 	{
