@@ -155,9 +155,6 @@ public class AutoPath1_L3 : MonoBehaviour
 		GameObject.Find("Player").GetComponent<PlayerRelativeControl_L3>().enabled=false;
 	}
 	
-	public virtual void Main () {
-	}
-	
 	
 
 	public float patrolWalkSpeed = 2.0f;

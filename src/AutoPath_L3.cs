@@ -175,9 +175,6 @@ public virtual void runHorseSound1(){
 		
 	}
 	
-	public virtual void Main () {
-	}
-	
 	
 	
 	public float patrolWalkSpeed = 2.0f;

@@ -18,8 +18,4 @@ public class CallLeadbolt : MonoBehaviour
 	}
 	
 	
-	public virtual void Main () {
-	}
-	
-	
 }

@@ -18,8 +18,4 @@ public class DestroyMe : MonoBehaviour
 	}
 	
 	
-	public virtual void Main () {
-	}
-	
-	
 }

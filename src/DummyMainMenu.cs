@@ -45,8 +45,4 @@ public class DummyMainMenu : MonoBehaviour
 	}
 	
 	
-	public virtual void Main () {
-	}
-	
-	
 }

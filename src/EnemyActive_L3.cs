@@ -37,9 +37,6 @@ public class EnemyActive_L3 : MonoBehaviour
 		isLevelClear=true;
 	}
 
-	public virtual void Main () {
-	}
-	
 	[System.NonSerialized]
 	public static bool enemyStatus;
 			[System.NonSerialized]

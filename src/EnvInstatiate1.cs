@@ -11,8 +11,6 @@ public class EnvInstatiate1 : MonoBehaviour
 		GameObject spawn = (GameObject)Instantiate(envPrefab,insPoint.transform.position,insPoint.transform.rotation);
 	}
 	
-	public virtual void Main () {
-	}
 	public GameObject insPoint;
 	public GameObject envPrefab;
 }

@@ -467,8 +467,4 @@ public class FireButton1 : MonoBehaviour
 		}
 	}
 
-	public void Main()
-	{
-	}
-
 }

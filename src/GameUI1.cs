@@ -29,9 +29,5 @@ public class GameUI1 : MonoBehaviour
 	}
 	
 		
-	public virtual void Main () {
-	}
-	
-	
 	
 }

@@ -562,6 +562,4 @@ GUI.EndGroup();
     fraction = 0;
     myTimer = 10;
  }
- public virtual void Main () {
- }
 }

@@ -26,6 +26,4 @@ public class ProjectileEnable_L2 : MonoBehaviour {
   projectileScript.enabled = true;
   }
 
- public void Main () {
-  }
 }

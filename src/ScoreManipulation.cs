@@ -16,6 +16,4 @@ public void  Start (){}
  public void Update () {
         print ("allowAddScore : " + gameScore);
     }
- public void Main () {
- }
 }

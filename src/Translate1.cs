@@ -33,6 +33,4 @@ public class Translate1 : MonoBehaviour {
 		this.transform.Translate(0, speed, 0);
 	}
 	
-	public virtual void Main() {
-	}
 }

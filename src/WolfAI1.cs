@@ -256,6 +256,4 @@ public class WolfAI1 : MonoBehaviour {
 		this.textTime = string.Format("{0:00}:{1:00}:{2:00}", this.minutes, this.seconds, this.fraction);
 	}
 	
-	public virtual void Main() {
-	}
 }

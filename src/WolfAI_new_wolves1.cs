@@ -200,6 +200,4 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 		GUI.Label(new Rect(Screen.width * 0.45f, Screen.height * 0.05f, Screen.width * 0.3f, Screen.height * 0.3f), this.textTime);
 	}
 	
-	public virtual void Main() {
-	}
 }

@@ -40,6 +40,4 @@ public class button_press : MonoBehaviour {
 		}
 	}
 	
-	public virtual void Main() {
-	}
 }

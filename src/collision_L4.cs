@@ -69,6 +69,4 @@ public class collision_L4 : MonoBehaviour {
 		}
 	}
 	
-	public virtual void Main() {
-	}
 }

@@ -116,7 +116,4 @@ public class getonanimation_L4 : MonoBehaviour
 		this.textTime = string.Format("{0:00}:{1:00}:{2:00}", this.minutes, this.seconds, this.fraction);
 	}
 
-	public virtual void Main()
-	{
-	}
 }

@@ -186,7 +186,4 @@ public class petrolbehaviornext3_L2 : MonoBehaviour
 		MonoBehaviour.print("on");
 	}
 
-	public virtual void Main()
-	{
-	}
 }

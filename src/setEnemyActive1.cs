@@ -63,6 +63,4 @@ public class setEnemyActive1 : MonoBehaviour {
 		}
 	}
 	
-	public virtual void Main() {
-	}
 }
