@@ -222,14 +222,14 @@ public virtual void OnEndGame() {
        if (FireButton_L3.enableHorse) { // if enable horse = true then take the archer on the horse
         if (FireButton_L3.getOn)
             horseGameObject.animation.CrossFade(HorseGetOnAnim.name, 0.5f, PlayMode.StopAll);
-        ((Renderer)horse.Find("horseSaddle").renderer).enabled = true;
+        horse.Find("horseSaddle").renderer.enabled = true;
                 
         } else {
         if(FireButton_L3.getOff){
             GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerGetOffAnim.name, 0.5f, PlayMode.StopAll);
             horseGameObject.animation.CrossFade(HorseGetOffAnim.name, 0.5f, PlayMode.StopAll);
             }
-             ((Renderer)horse.Find("horseSaddle").renderer).enabled = false;
+             horse.Find("horseSaddle").renderer.enabled = false;
             // This runs every frame while enableHorse is false, re-parenting the archer and
             // pinning the camera to a fixed local pose.
             archer.parent = cameraPivotParent;
@@ -279,7 +279,7 @@ public virtual void OnEndGame() {
     Vector3 cameraGoal = Vector3.zero;
     if(!FireButton_L3.enableHorse){
         if (FireButton_L3.playIdleNow){
-        ((Renderer)horse.Find("horseSaddle").renderer).enabled = false;
+        horse.Find("horseSaddle").renderer.enabled = false;
             if  (!GameObject.Find("ArcherPlayer").animation.IsPlaying("getHit"))
                 GameObject.Find("ArcherPlayer").animation.CrossFade(idlePlayerAnim.name, 0.2f, PlayMode.StopAll);
             }
@@ -486,11 +486,6 @@ string textTime;
     textTime = System.String.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
     
     
-    float posX = transform.position.x;
-        float posY = transform.position.y;
-        float posZ = transform.position.z;
-        Vector3 worldPosition;
-        worldPosition = new Vector3(posX, posY, posZ);
     // The panel starts at 1/20 of the width and 1/30 of the height and is 2/5 of the width by 1/4
     // of the height. Label rectangles are relative to it.
     GUI.BeginGroup(new Rect(Screen.width/20, Screen.height/30 , Screen.width/2.5f, Screen.height/4));

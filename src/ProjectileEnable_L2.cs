@@ -18,7 +18,7 @@ public class ProjectileEnable_L2 : MonoBehaviour {
  public void OnTriggerEnter (Collider other) {
  Invoke("EnableProjectile", 2.0f);
  
-  if (((GameObject)other.gameObject).tag == "cube")
+  if (other.gameObject.tag == "cube")
   projectileScript.enabled = false;
   }
 

@@ -110,7 +110,7 @@ public class WolfAI1 : MonoBehaviour {
 	}
 	
 	public virtual void Awake() {
-		this.My_NMA = ((NavMeshAgent)(this.GetComponent(typeof(NavMeshAgent) as Type)));
+		this.My_NMA = ((NavMeshAgent)(this.GetComponent(typeof(NavMeshAgent))));
 		this.MyTransform = this.transform;
 		// Player is looked up by name here, so whatever is set in the Inspector gets replaced. If
 		// nothing is named ArcherPlayer, Start and LateUpdate will throw.
@@ -125,12 +125,12 @@ public class WolfAI1 : MonoBehaviour {
 		if (this.gameObject.animation.IsPlaying("howl") && this.startHowlSound) {
 			this.startHowlSound = false;
 			MonoBehaviour.print("playing");
-			if (((string)(PlayerPrefs.GetString("SoundOn"))) == "True") {
+			if (PlayerPrefs.GetString("SoundOn") == "True") {
 				this.audio.PlayOneShot(this.wolfHowl, 2);
 			}
 		}
 		if (this.gameObject.animation.IsPlaying("standBite") && this.isPlayStandBiteSound && !this.gameObject.animation.IsPlaying("death")) {
-			if (((string)(PlayerPrefs.GetString("SoundOn"))) == "True") {
+			if (PlayerPrefs.GetString("SoundOn") == "True") {
 				this.audio.PlayOneShot(this.standBiteSound, 2);
 			}
 			this.isPlayStandBiteSound = false;
@@ -151,7 +151,7 @@ public class WolfAI1 : MonoBehaviour {
 		WolfAI1.timerTime = Time.time;
 		this.PlayerPosition = this.Player.transform.position;
 		this.PlayerDirection = this.PlayerPosition - this.MyTransform.position;
-		WolfAI1.PlayerDistance = (float)Vector3.Distance(this.PlayerPosition, this.MyTransform.position);
+		WolfAI1.PlayerDistance = Vector3.Distance(this.PlayerPosition, this.MyTransform.position);
 		this.My_NMA.SetDestination(this.PlayerPosition);
 		// Walks again once the roar window below no longer stops it.
 		this.My_NMA.Resume();
@@ -160,7 +160,6 @@ public class WolfAI1 : MonoBehaviour {
 		// All of the behaviour below runs only when the ray toward the player hits some collider.
 		if (Physics.Raycast(this.MyRay, out this.MyHit)) {
 			UnityEngine.Debug.DrawRay(this.transform.position, this.MyHit.point - this.transform.position);
-			Vector3 forward = this.transform.TransformDirection(Vector3.forward) * 10;
 			MonoBehaviour.print(this.rigidbody.constraints);
 			if (!(WolfAI1.Timer <= 4.5f)) {
 				this.animation.CrossFade(this.moveAnim.name, 0.2f, PlayMode.StopAll);

@@ -93,7 +93,7 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 	}
 	
 	public virtual void Awake() {
-		this.My_NMA = ((NavMeshAgent)(this.GetComponent(typeof(NavMeshAgent) as Type)));
+		this.My_NMA = ((NavMeshAgent)(this.GetComponent(typeof(NavMeshAgent))));
 		this.MyTransform = this.transform;
 		this.Player = UnityEngine.GameObject.Find("ArcherPlayer");
 	}
@@ -111,7 +111,7 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 		if (WolfAI_new_wolves1.timerTime != Time.time) WolfAI_new_wolves1.Timer -= Time.deltaTime;
 		WolfAI_new_wolves1.timerTime = Time.time;
 		this.PlayerPosition = this.Player.transform.position;
-		WolfAI_new_wolves1.PlayerDistance = (float)Vector3.Distance(this.PlayerPosition, this.MyTransform.position);
+		WolfAI_new_wolves1.PlayerDistance = Vector3.Distance(this.PlayerPosition, this.MyTransform.position);
 		this.My_NMA.SetDestination(this.PlayerPosition);
 		// Walks again once the roar window below no longer stops it.
 		this.My_NMA.Resume();

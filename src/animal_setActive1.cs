@@ -8,7 +8,7 @@ public GameObject Camera1;
 // Use this for initialization
 void Start () {
 // The wolf is looked up by name and starts hidden until the trigger fires.
-Animal = GameObject.Find("STANDARD_WOLFCopy") as GameObject;
+Animal = GameObject.Find("STANDARD_WOLFCopy");
 Animal.SetActive(false);
 setCollider=true;
 }

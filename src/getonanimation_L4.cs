@@ -100,8 +100,8 @@ public class getonanimation_L4 : MonoBehaviour
 
 	public virtual void disablescript()
 	{
-		((getonanimation_L4)((Component)this.transform).GetComponent(typeof(getonanimation_L4)) as getonanimation_L4).enabled = false;
-		((playerauto_L4)(GameObject.Find("Third Person Control").GetComponent(typeof(playerauto_L4)) as playerauto_L4)).enabled = true;
+		((getonanimation_L4)this.transform.GetComponent(typeof(getonanimation_L4))).enabled = false;
+		((playerauto_L4)GameObject.Find("Third Person Control").GetComponent(typeof(playerauto_L4))).enabled = true;
 	}
 
 	public virtual void OnGUI()

@@ -105,7 +105,7 @@ public class petrolbehaviornext3_L2 : MonoBehaviour
 	public virtual Vector3 GetCurrentDestination()
 	{
 		// patrolPoints must hold at least one entry; the index is used without a bounds check.
-		return ((Transform)this.patrolPoints[this.patrolPointIndex] as Transform).position;
+		return this.patrolPoints[this.patrolPointIndex].position;
 	}
 
 	public virtual void ChooseNextDestination()
@@ -121,11 +121,10 @@ public class petrolbehaviornext3_L2 : MonoBehaviour
 
 	public virtual void UpdateMovingToNextPatrolPoint()
 	{
-		Vector3 a = this.GetCurrentDestination();
-		((Transform)this.transform).forward = a - ((Transform)this.transform).position;
-		((Transform)this.transform).Translate(Vector3.forward * this.patrolWalkSpeed * Time.deltaTime);
+		this.transform.forward = this.GetCurrentDestination() - this.transform.position;
+		this.transform.Translate(Vector3.forward * this.patrolWalkSpeed * Time.deltaTime);
 		// Within 0.5 units counts as arrived. A wait of 2–5 s is drawn.
-		if ((this.GetCurrentDestination() - ((Transform)this.transform).position).magnitude < 0.5f)
+		if ((this.GetCurrentDestination() - this.transform.position).magnitude < 0.5f)
 		{
 			this.timeToWaitBeforeNextMove = UnityEngine.Random.Range(this.delayAtPatrolPointMin, this.delayAtPatrolPointMax);
 			this.patrolBehaviorState = PatrolBehaviorState111.WaitingForNextMove;
@@ -173,7 +172,7 @@ public class petrolbehaviornext3_L2 : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		((Transform)this.transform).position = new Vector3(((Transform)this.transform).position.x, ((Transform)this.transform).position.y, ((Transform)this.transform).position.z);
+		this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 	}
 
 	public virtual void DisableScript()

@@ -36,30 +36,30 @@ public class setEnemyActive1 : MonoBehaviour {
 	public virtual void Update() {
 		// Checked every frame; the flag keeps the path component from being enabled again after
 		// the first time.
-		if (this.animalCollection[((int)(0))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.isFirstEnemy) {
+		if (this.animalCollection[0].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.isFirstEnemy) {
 			MonoBehaviour.print("set autopath on");
 			this.isFirstEnemy = false;
-			(((AutoPathL1_2)(UnityEngine.GameObject.Find("Third Person Control new").GetComponent(typeof(AutoPathL1_2) as Type)))).enabled = true;
-			(((GameObject)(this.animalCollection[((int)(1))]))).SetActive(true);
+			((AutoPathL1_2)UnityEngine.GameObject.Find("Third Person Control new").GetComponent(typeof(AutoPathL1_2))).enabled = true;
+			this.animalCollection[1].SetActive(true);
 		}
 		// The activeSelf check stops enemy 2 from appearing when enemy 0 was inactive rather than
 		// killed.
-		if (this.animalCollection[((int)(0))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(1))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(0))].activeSelf) {
-			(((GameObject)(this.animalCollection[((int)(2))]))).SetActive(true);
+		if (this.animalCollection[0].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[1].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[0].activeSelf) {
+			this.animalCollection[2].SetActive(true);
 		}
-		if (this.animalCollection[((int)(0))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(1))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(2))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0) {
-			(((GameObject)(this.animalCollection[((int)(3))]))).SetActive(true);
+		if (this.animalCollection[0].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[1].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[2].GetComponentsInChildren(typeof(BoxCollider)).Length == 0) {
+			this.animalCollection[3].SetActive(true);
 		}
-		if (this.animalCollection[((int)(0))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(1))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(2))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(3))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0) {
-			(((GameObject)(this.animalCollection[((int)(4))]))).SetActive(true);
+		if (this.animalCollection[0].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[1].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[2].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[3].GetComponentsInChildren(typeof(BoxCollider)).Length == 0) {
+			this.animalCollection[4].SetActive(true);
 		}
 		// Every frame after all five are dead this block runs again, so the camera and fake horse
 		// stay enabled and auto-path stays off.
-		if (this.animalCollection[((int)(0))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(1))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(2))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(3))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0 && this.animalCollection[((int)(4))].GetComponentsInChildren(typeof(BoxCollider) as Type).Length == 0) {
+		if (this.animalCollection[0].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[1].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[2].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[3].GetComponentsInChildren(typeof(BoxCollider)).Length == 0 && this.animalCollection[4].GetComponentsInChildren(typeof(BoxCollider)).Length == 0) {
 			MonoBehaviour.print("sab maray gaey");
 			this.lastCamera.SetActive(true);
-			(((FakeHorseRun_L1)(this.fakeHorse.GetComponent(typeof(FakeHorseRun_L1) as Type)))).enabled = true;
-			(((AutoPathL1_2)(UnityEngine.GameObject.Find("Third Person Control new").GetComponent(typeof(AutoPathL1_2) as Type)))).enabled = false;
+			((FakeHorseRun_L1)this.fakeHorse.GetComponent(typeof(FakeHorseRun_L1))).enabled = true;
+			((AutoPathL1_2)UnityEngine.GameObject.Find("Third Person Control new").GetComponent(typeof(AutoPathL1_2))).enabled = false;
 		}
 	}
 	
