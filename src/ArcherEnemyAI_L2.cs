@@ -185,7 +185,6 @@ public class ArcherEnemyAI_L2 : MonoBehaviour
             Quaternion.LookRotation (player.position - _me.position), 
             Time.deltaTime * 9.0f);
 		_me.eulerAngles = new Vector3 (0, _me.eulerAngles.y, 0);
-		Vector3 forward = _me.TransformDirection (0, 0, localSpeed);
 		
 		// Clearing isZombieRun lets the next approach schedule ZombieRun again.
 		isZombieRun = false;

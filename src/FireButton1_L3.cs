@@ -459,10 +459,9 @@ public class FireButton1_L3 : MonoBehaviour
             return;
         Vector3 rayPoint = GameObject.Find("RayPoint").transform.position;
         print(hit.collider.tag);
-        Vector3 L = hit.point - rayPoint;
-        Vector3.Reflect(L, hit.normal);
+        Vector3 shotDirection = hit.point - rayPoint;
         Debug.DrawLine(rayPoint, hit.point, Color.red);
-        Debug.DrawRay(hit.point, Vector3.Reflect(L, hit.normal), Color.green);
+        Debug.DrawRay(hit.point, Vector3.Reflect(shotDirection, hit.normal), Color.green);
 
         // Only hits tagged "cube" spawn dirt, and the dirt is removed after 0.25 s.
         if (hit.collider.tag =="cube")

@@ -105,8 +105,7 @@ public int scoreInPreviousLevel;
         // HUD sizes come from screen height; at SH 720 width is 239, height 30, X 43 and Y 21.
         btnHealthWidth = (int)(SH * 0.332f);
         btnHealthHeight = (int)(SH * 0.043f);
-        float H1 = SH;
-        btnHealthX = (int)(H1 * 0.06f);
+        btnHealthX = (int)(SH * 0.06f);
         btnHealthY = (int)(SH * 0.03f);
         MAX_HEALTH = 1000;
         loadResources();

@@ -208,7 +208,6 @@ public class MenuArcherEnemyAI : MonoBehaviour
 
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(player.position - _me.position), Time.deltaTime * 9);
             _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-            var forward = _me.TransformDirection(0, 0, localSpeed);
 
                 isZombieRun = false;
 
@@ -217,9 +216,9 @@ public class MenuArcherEnemyAI : MonoBehaviour
     /**************** Check Zombie emission of hit percetation ****************/
     public void ZombieHitPlayer()
     {
-            // The int overload of Random.Range excludes its max, so i is 0 or 1 with even odds.
-            int i = Random.Range(0,2);
-            if (i == 0) audio.PlayOneShot(zombieAttack1, 2);
+            // The int overload of Random.Range excludes its max, so randomSound is 0 or 1 with even odds.
+            int randomSound = Random.Range(0,2);
+            if (randomSound == 0) audio.PlayOneShot(zombieAttack1, 2);
           	else audio.PlayOneShot(zombieAttack2, 2);
         isZombieHit = false;
     }

@@ -709,9 +709,6 @@ public class PlayerControl1_L3 : MonoBehaviour
         }
 
         textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-        Vector3 pos = transform.position;
-        Vector3 screenPos;
-        screenPos = new Vector3(pos.x, pos.y, pos.z);
 
         GUI.Label(new Rect(100, 100, 1080, 200), "positions" + absJoyPos);
         if (moving)

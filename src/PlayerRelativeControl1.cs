@@ -133,47 +133,26 @@ public class PlayerRelativeControl1 : MonoBehaviour
 		// object. In the legacy Animation system, a higher layer takes priority when clips
 		// overlap.
 		archerPlayer.animation[runPlayerWithoutWeaponForwAnim.name].layer = 21;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithSwordForwAnim.name].layer = 22;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithBowForwAnim.name].layer = 23;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithoutWeaponBackAnim.name].layer = 24;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithSwordBackAnim.name].layer = 25;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithBowBackAnim.name].layer = 26;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[attackPlayerWithoutWeaponAnim1.name].layer = 27;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[attackPlayerWithoutWeaponAnim2.name].layer = 28;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[attackPlayerWithSwordAnim1.name].layer = 29;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[attackPlayerWithSwordAnim2.name].layer = 30;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[attackPlayerWithBowAnim.name].layer = 31;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithoutWeaponRightAnim.name].layer = 32;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithSwordRightAnim.name].layer = 33;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithBowRightAnim.name].layer = 34;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithoutWeaponLeftAnim.name].layer = 35;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithSwordLeftAnim.name].layer = 36;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[runPlayerWithBowLeftAnim.name].layer = 37;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[idlePlayerWithoutWeaponAnim.name].layer = 38;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[idlePlayerWithSwordAnim.name].layer = 39;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[idlePlayerWithBowAnim.name].layer = 40;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[jumpPlayerWithoutWeaponAnim.name].layer = 41;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[playerwalkAnim.name].layer = 62;
 		horseGameObject.animation[HorseGetOnAnim.name].layer = 42;
 		horseGameObject.animation[HorseGetOffAnim.name].layer = 43;
@@ -184,27 +163,16 @@ public class PlayerRelativeControl1 : MonoBehaviour
 		horseGameObject.animation[HorseJumpAnim.name].layer = 48;
 		horseGameObject.animation[HorseAttackWithBowAnim.name].layer = 49;
 		horseGameObject.animation[Horsetwolegjump.name].layer = 60;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[playertwoleghorseAnim.name].layer = 61;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerGetOnAnim.name].layer = 50;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerGetOffAnim.name].layer = 51;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerIdleAnim.name].layer = 52;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerRunAnim.name].layer = 53;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerRunSwordAnim.name].layer = 54;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerRunBowAnim.name].layer = 55;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerLeftTurnAnim.name].layer = 56;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerRightTurnAnim.name].layer = 57;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerJumpAnim.name].layer = 58;
-		archerPlayer = GameObject.Find("ArcherPlayer");
 		archerPlayer.animation[PlayerAttackWithBowAnim.name].layer = 59;
 	}
 
@@ -221,17 +189,15 @@ public class PlayerRelativeControl1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float maxHealth = FireButton1.MAX_HEALTH;
 		// With no health left, the stance pose is cross-faded every frame and no input, movement
 		// or gravity is handled.
-		if (!(maxHealth <= 0f))
+		if (!(FireButton1.MAX_HEALTH <= 0f))
 		{
 			if (FireButton1.fireAllowed && !GameObject.Find("ArcherPlayer").animation.IsPlaying("getHit"))
 			{
 				// Any CrossFade later in this frame takes over from this idle fade. That includes
 				// the run, walk and jump calls, which is why jump is handled last.
-				GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-				archerPlayer.animation.CrossFade(idlePlayerAnim.name, 0.2f, PlayMode.StopAll);
+				GameObject.Find("ArcherPlayer").animation.CrossFade(idlePlayerAnim.name, 0.2f, PlayMode.StopAll);
 			}
 			// These checks are not exclusive. If several flags are set at once, the last one
 			// applied (bow) decides what is shown.
@@ -255,8 +221,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 			}
 			if (FireButton1.enableHorse)
 			{
-				Component saddle = horse.Find("horseSaddle");
-				saddle.renderer.enabled = true;
+				horse.Find("horseSaddle").renderer.enabled = true;
 				// Re-parented every frame while mounted, so the rider follows the horse spine
 				// bone. The bone path must match the horse's rig. The saddle child must exist, or
 				// reading its renderer throws.
@@ -266,8 +231,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 			{
 				if (FireButton1.getOff)
 				{
-					GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-					archerPlayer.animation.CrossFade(PlayerGetOffAnim.name, 0.5f, PlayMode.StopAll);
+					GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerGetOffAnim.name, 0.5f, PlayMode.StopAll);
 					horseGameObject.animation.CrossFade(HorseGetOffAnim.name, 0.5f, PlayMode.StopAll);
 				}
 				// Dismounted, the rider is put back under the camera pivot's parent every frame.
@@ -289,7 +253,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 				camRotation.y *= rotationSpeed.y;
 				camRotation *= Time.deltaTime;
 				thisTransform.Rotate(0f, camRotation.x, 0f, Space.World);
-				cameraPivot.Rotate(0f - camRotation.y, 0f, 0f);
+				cameraPivot.Rotate(-camRotation.y, 0f, 0f);
 			}
 			Vector3 moveDirection;
 			if (Application.platform == RuntimePlatform.WindowsEditor)
@@ -457,19 +421,16 @@ public class PlayerRelativeControl1 : MonoBehaviour
 			{
 				if (FireButton1.playIdleNow)
 				{
-					Component saddle = horse.Find("horseSaddle");
-					saddle.renderer.enabled = false;
+					horse.Find("horseSaddle").renderer.enabled = false;
 					if (!GameObject.Find("ArcherPlayer").animation.IsPlaying("getHit"))
 					{
-						GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-						archerPlayer.animation.CrossFade(idlePlayerAnim.name, 0.2f, PlayMode.StopAll);
+						GameObject.Find("ArcherPlayer").animation.CrossFade(idlePlayerAnim.name, 0.2f, PlayMode.StopAll);
 					}
 				}
 			}
 			else if (!FireButton1.getOn && !GameObject.Find("ArcherPlayer").animation.IsPlaying("getHit"))
 			{
-				GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-				archerPlayer.animation.CrossFade(PlayerIdleAnim.name, 0.5f, PlayMode.StopAll);
+				GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerIdleAnim.name, 0.5f, PlayMode.StopAll);
 			}
 			if (!character.isGrounded)
 			{
@@ -477,7 +438,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 				// While airborne the pivot is pulled back to -jumpSpeed * 0.25, which is -2 with
 				// the default jumpSpeed of 8. Horizontal control is cut to inAirMultiplier, a
 				// quarter by default.
-				cameraTarget.z = (0f - jumpSpeed) * 0.25f;
+				cameraTarget.z = -jumpSpeed * 0.25f;
 				moveDirection.x *= inAirMultiplier;
 				moveDirection.z *= inAirMultiplier;
 			}
@@ -509,27 +470,23 @@ public class PlayerRelativeControl1 : MonoBehaviour
 			{
 				if (!FireButton1.enableHorse)
 				{
-					GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-					archerPlayer.animation.CrossFade(jumpPlayerWithoutWeaponAnim.name, 0.5f, PlayMode.StopAll);
+					GameObject.Find("ArcherPlayer").animation.CrossFade(jumpPlayerWithoutWeaponAnim.name, 0.5f, PlayMode.StopAll);
 				}
 				else if (absJoystick.x > 0f || !(absJoystick.y <= 0f))
 				{
 					horseGameObject.animation.CrossFade(HorseJumpAnim.name, 0.5f, PlayMode.StopAll);
-					GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-					archerPlayer.animation.CrossFade(PlayerJumpAnim.name, 0.5f, PlayMode.StopAll);
+					GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerJumpAnim.name, 0.5f, PlayMode.StopAll);
 				}
 				else if (absJoystick.x == 0f && absJoystick.y == 0f)
 				{
 					horseGameObject.animation.CrossFade(Horsetwolegjump.name, 0.5f, PlayMode.StopAll);
-					GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-					archerPlayer.animation.CrossFade(playertwoleghorseAnim.name, 0.5f, PlayMode.StopAll);
+					GameObject.Find("ArcherPlayer").animation.CrossFade(playertwoleghorseAnim.name, 0.5f, PlayMode.StopAll);
 				}
 			}
 		}
 		else
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade("swordStance", 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade("swordStance", 0.5f, PlayMode.StopAll);
 		}
 	}
 
@@ -537,18 +494,15 @@ public class PlayerRelativeControl1 : MonoBehaviour
 	{
 		if (FireButton1.swordSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithSwordForwAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithSwordForwAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.bowSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithBowForwAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithBowForwAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.noWeaponSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithoutWeaponForwAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithoutWeaponForwAnim.name, 0.5f, PlayMode.StopAll);
 		}
 	}
 
@@ -557,20 +511,17 @@ public class PlayerRelativeControl1 : MonoBehaviour
 		if (FireButton1.swordSelected)
 		{
 			horseGameObject.animation.CrossFade(HorseRunAnim.name, 0.5f, PlayMode.StopAll);
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(PlayerRunSwordAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRunSwordAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.bowSelected)
 		{
 			horseGameObject.animation.CrossFade(HorseRunAnim.name, 0.5f, PlayMode.StopAll);
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(PlayerRunBowAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRunBowAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.noWeaponSelected)
 		{
 			horseGameObject.animation.CrossFade(HorseRunAnim.name, 0.5f, PlayMode.StopAll);
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(PlayerRunAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRunAnim.name, 0.5f, PlayMode.StopAll);
 		}
 	}
 
@@ -578,18 +529,15 @@ public class PlayerRelativeControl1 : MonoBehaviour
 	{
 		if (FireButton1.swordSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithSwordBackAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithSwordBackAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.bowSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithBowBackAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithBowBackAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.noWeaponSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithoutWeaponBackAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithoutWeaponBackAnim.name, 0.5f, PlayMode.StopAll);
 		}
 	}
 
@@ -598,20 +546,17 @@ public class PlayerRelativeControl1 : MonoBehaviour
 		if (FireButton1.swordSelected)
 		{
 			horseGameObject.animation.CrossFade(HorseRunAnim.name, 0.5f, PlayMode.StopAll);
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(PlayerRunSwordAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRunSwordAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.bowSelected)
 		{
 			horseGameObject.animation.CrossFade(HorseRunAnim.name, 0.5f, PlayMode.StopAll);
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(PlayerRunBowAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRunBowAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.noWeaponSelected)
 		{
 			horseGameObject.animation.CrossFade(HorseRunAnim.name, 0.5f, PlayMode.StopAll);
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(PlayerRunAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRunAnim.name, 0.5f, PlayMode.StopAll);
 		}
 	}
 
@@ -619,58 +564,49 @@ public class PlayerRelativeControl1 : MonoBehaviour
 	{
 		if (FireButton1.swordSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithSwordRightAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithSwordRightAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.bowSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithBowRightAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithBowRightAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.noWeaponSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.Play(runPlayerWithoutWeaponRightAnim.name, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.Play(runPlayerWithoutWeaponRightAnim.name, PlayMode.StopAll);
 		}
 	}
 
 	public virtual void RunLeftWithHorse()
 	{
 		horseGameObject.animation.CrossFade(HorseRightTurnAnim.name, 0.5f, PlayMode.StopAll);
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.CrossFade(PlayerRightTurnAnim.name, 0.5f, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRightTurnAnim.name, 0.5f, PlayMode.StopAll);
 	}
 
 	public virtual void RunRight()
 	{
 		if (FireButton1.swordSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithSwordLeftAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithSwordLeftAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.bowSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.CrossFade(runPlayerWithBowLeftAnim.name, 0.5f, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithBowLeftAnim.name, 0.5f, PlayMode.StopAll);
 		}
 		else if (FireButton1.noWeaponSelected)
 		{
-			GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-			archerPlayer.animation.Play(runPlayerWithoutWeaponLeftAnim.name, PlayMode.StopAll);
+			GameObject.Find("ArcherPlayer").animation.Play(runPlayerWithoutWeaponLeftAnim.name, PlayMode.StopAll);
 		}
 	}
 
 	public virtual void RunRightWithHorse()
 	{
 		horseGameObject.animation.CrossFade(HorseLeftTurnAnim.name, 0.5f, PlayMode.StopAll);
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.CrossFade(PlayerLeftTurnAnim.name, 0.5f, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerLeftTurnAnim.name, 0.5f, PlayMode.StopAll);
 	}
 
 	public virtual void playerwalkforward()
 	{
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.CrossFade(playerwalkAnim.name, 0.5f, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.CrossFade(playerwalkAnim.name, 0.5f, PlayMode.StopAll);
 	}
 
 	public virtual void horsewalkforward()
@@ -680,8 +616,7 @@ public class PlayerRelativeControl1 : MonoBehaviour
 
 	public virtual void playerwalkbackward()
 	{
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.CrossFade(playerwalkAnim.name, 0.5f, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.CrossFade(playerwalkAnim.name, 0.5f, PlayMode.StopAll);
 	}
 
 	public virtual void horsewalkbackward()
@@ -691,28 +626,24 @@ public class PlayerRelativeControl1 : MonoBehaviour
 
 	public virtual void PlayerRunDiagonal()
 	{
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.Play(runPlayerWithoutWeaponForwAnim.name, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.Play(runPlayerWithoutWeaponForwAnim.name, PlayMode.StopAll);
 	}
 
 	public virtual void HorseRunDiagonal()
 	{
 		horseGameObject.animation.Play(HorseRunAnim.name, PlayMode.StopAll);
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.Play(PlayerRunAnim.name, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.Play(PlayerRunAnim.name, PlayMode.StopAll);
 	}
 
 	public virtual void PlayerwalkDiagonal()
 	{
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.Play(playerwalkAnim.name, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.Play(playerwalkAnim.name, PlayMode.StopAll);
 	}
 
 	public virtual void HorsewalkDiagonal()
 	{
 		horseGameObject.animation.Play(horsewalkAnim.name, PlayMode.StopAll);
-		GameObject archerPlayer = GameObject.Find("ArcherPlayer");
-		archerPlayer.animation.Play(PlayerRunAnim.name, PlayMode.StopAll);
+		GameObject.Find("ArcherPlayer").animation.Play(PlayerRunAnim.name, PlayMode.StopAll);
 	}
 
 	public virtual void OnGUI()

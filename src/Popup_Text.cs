@@ -14,10 +14,9 @@ if(Time.time - BirthTime > life){
 Destroy(gameObject);
 }
 // Alpha drops 0.01 per frame, so at 60 fps it reaches 0 after about 1.7 s, before the 4 s destroy.
-var newColor = renderer.material.color.a - .01f;
-var newColorW = newColor;
+var newAlpha = renderer.material.color.a - .01f;
 var tempColor = renderer.material.color;
-tempColor.a = newColorW;
+tempColor.a = newAlpha;
 renderer.material.color = tempColor;
 }
 }

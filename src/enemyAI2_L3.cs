@@ -94,7 +94,6 @@ public class enemyAI2_L3 : MonoBehaviour {
 
 		PlayerDirection = PlayerPosition - MyTransform.position;
 		PlayerDistance = Vector3.Distance(PlayerPosition, MyTransform.position);
-		Vector3 down = transform.TransformDirection(Vector3.forward) * 10;
 
 		//Players interference within attack distance
 		if (PlayerDistance <= AttackDistance && PlayerDistance >= 0.8f) {
