@@ -110,7 +110,7 @@ public class WolfAI1 : MonoBehaviour {
 	}
 	
 	public virtual void Awake() {
-		this.My_NMA = ((NavMeshAgent)(this.GetComponent(typeof(NavMeshAgent))));
+		this.My_NMA = (NavMeshAgent)this.GetComponent(typeof(NavMeshAgent));
 		this.MyTransform = this.transform;
 		// Player is looked up by name here, so whatever is set in the Inspector gets replaced. If
 		// nothing is named ArcherPlayer, Start and LateUpdate will throw.

@@ -93,7 +93,7 @@ public class WolfAI_new_wolves1 : MonoBehaviour {
 	}
 	
 	public virtual void Awake() {
-		this.My_NMA = ((NavMeshAgent)(this.GetComponent(typeof(NavMeshAgent))));
+		this.My_NMA = (NavMeshAgent)this.GetComponent(typeof(NavMeshAgent));
 		this.MyTransform = this.transform;
 		this.Player = UnityEngine.GameObject.Find("ArcherPlayer");
 	}
